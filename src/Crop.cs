@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Crop : MonoBehaviour {
+
+	public string pom = "ispred";
+
+	// Use this for initialization
+	void Start () {
+		GetComponent<Renderer>().sortingLayerName = pom;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class IzaSvegaPoz : MonoBehaviour 
+{
+	void Start () 
+	{
+		GetComponent<Renderer>().sortingLayerName="IzaSvega";
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PojacajZvuke : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Pokloni : MonoBehaviour {
+
+		
+	// Use this for initialization
+	void Start () {
+	
+		UkljuciDete();
+	
+	}
+	
+	void OnEnable()
+	{
+		UkljuciDete();
+	}
+	
+	void UkljuciDete()
+	{
+		int sa=Random.Range(0,transform.childCount);
+			for (int i = 0; i < transform.childCount; i++)
+			{
+			if (i==sa)
+			{
+			transform.GetChild(i).gameObject.SetActive(true);	
+			}
+			else
+			{
+				transform.GetChild(i).gameObject.SetActive(false);
+			}
+			}
+	}
+}

@@ -1,0 +1,19 @@
+/*
+ * Sets the static TryAktivan flag when enabled; disabling does not clear it.
+ */
+using UnityEngine; 
+ 
+
+public class TryEkran : MonoBehaviour { 
+	
+	public static bool TryAktivan = false;
+
+	void OnEnable(){
+		TryAktivan = true;
+	}
+
+	void OnDisable(){
+
+	}
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class musicEkran : MonoBehaviour {
+
+    // Use this for initialization
+    void OnEnable()
+    {
+        KontrolaMacke.MuzickaSoba = true;
+    
+    }
+    void OnDisable()
+    {
+        
+    }
+}
