@@ -1,0 +1,348 @@
+// Stand-in for the Unity engine's object model: Object, GameObject, Component, Behaviour, MonoBehaviour
+// (messages, SendMessage, coroutines, Invoke). Only what the game's scripts call, doing what Unity does with it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		string ime = "";
+		internal bool unisten;
+		public virtual string name { get { return ime; } set { ime = value; } }
+		public HideFlags hideFlags { get; set; }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = ReferenceEquals(a, null) || a.unisten, bn = ReferenceEquals(b, null) || b.unisten;
+			if (an || bn) return an && bn;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return o != null; }
+		public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && this == null); }
+		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name + " (" + GetType().Name + ")"; }
+		public int GetInstanceID() { return base.GetHashCode(); }
+
+		public static void Destroy(Object o) { Destroy(o, 0f); }
+		public static void Destroy(Object o, float t)
+		{
+			if (ReferenceEquals(o, null)) return;
+			Motor.ZakaziUnistenje(o, t);
+		}
+		public static void DestroyImmediate(Object o) { Motor.Unisti(o); }
+		public static void DontDestroyOnLoad(Object o)
+		{
+			GameObject go = o is Component ? ((Component)o).gameObject : o as GameObject;
+			if (go != null) go.transform.root.gameObject.trajan = true;
+		}
+		public static T Instantiate<T>(T original) where T : Object { return (T)Motor.Kloniraj(original, null, null, null); }
+		public static Object Instantiate(Object original) { return Motor.Kloniraj(original, null, null, null); }
+		public static Object Instantiate(Object original, Vector3 pos, Quaternion rot) { return Motor.Kloniraj(original, pos, rot, null); }
+		public static T Instantiate<T>(T original, Vector3 pos, Quaternion rot) where T : Object { return (T)Motor.Kloniraj(original, pos, rot, null); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Motor.Kloniraj(original, null, null, parent); }
+		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Motor.Scena().Where(g => g.activeInHierarchy).SelectMany(g => g.komponente).OfType<T>().ToArray();
+		}
+	}
+
+	public enum HideFlags { None = 0, HideAndDontSave = 61 }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum Space { World, Self }
+
+	public sealed class GameObject : Object
+	{
+		internal List<Component> komponente = new List<Component>();
+		internal bool aktivan = true, trajan, prefab;
+		internal int redosled;
+		Transform tr;
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string ime)
+		{
+			name = ime;
+			tr = new Transform();
+			tr.PoveziSa(this);
+			komponente.Add(tr);
+			Motor.Registruj(this);
+		}
+		public GameObject(string ime, params Type[] tipovi) : this(ime) { foreach (Type t in tipovi) AddComponent(t); }
+
+		public Transform transform { get { return tr; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return aktivan; } }
+		public bool activeInHierarchy
+		{
+			get { return !unisten && !prefab && aktivan && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); }
+		}
+		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool isStatic { get; set; }
+
+		public void SetActive(bool v)
+		{
+			if (aktivan == v || unisten) return;
+			bool bio = activeInHierarchy;
+			aktivan = v;
+			if (bio != activeInHierarchy) Motor.PromenaAktivnosti(this, !bio);
+		}
+		public void SetActiveRecursively(bool v) { SetActive(v); foreach (Transform t in tr) t.gameObject.SetActiveRecursively(v); }
+		public bool CompareTag(string t) { return tag == t; }
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type t)
+		{
+			Component c = (Component)Activator.CreateInstance(t, true);
+			c.PoveziSa(this);
+			komponente.Add(c);
+			if (c is TextMesh && GetComponent<Renderer>() == null) AddComponent<MeshRenderer>();
+			Motor.NovaKomponenta(c);
+			return c;
+		}
+		public T GetComponent<T>() { return komponente.Where(c => !c.unisten).OfType<T>().FirstOrDefault(); }
+		public Component GetComponent(Type t) { return komponente.FirstOrDefault(c => !c.unisten && t.IsInstanceOfType(c)); }
+		public Component GetComponent(string t) { return komponente.FirstOrDefault(c => !c.unisten && c.GetType().Name == t); }
+		public T[] GetComponents<T>() { return komponente.Where(c => !c.unisten).OfType<T>().ToArray(); }
+		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool iNeaktivne)
+		{
+			List<T> l = new List<T>();
+			if (iNeaktivne || activeInHierarchy || prefab) l.AddRange(GetComponents<T>());
+			foreach (Transform t in tr) l.AddRange(t.gameObject.GetComponentsInChildren<T>(iNeaktivne));
+			return l.ToArray();
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = tr; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
+			return default(T);
+		}
+
+		public void SendMessage(string metod) { SendMessage(metod, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string metod, object v) { SendMessage(metod, v, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string metod, SendMessageOptions o) { SendMessage(metod, null, o); }
+		public void SendMessage(string metod, object v, SendMessageOptions o)
+		{
+			bool primio = false;
+			if (activeInHierarchy)
+				foreach (MonoBehaviour mb in komponente.OfType<MonoBehaviour>().ToArray())
+					if (!mb.unisten) primio |= mb.Pozovi(metod, v, true);
+			if (!primio && o == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + metod + " has no receiver! (" + name + ")");
+		}
+		public void BroadcastMessage(string metod, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver)
+		{
+			SendMessage(metod, v, SendMessageOptions.DontRequireReceiver);
+			foreach (Transform t in tr) t.gameObject.BroadcastMessage(metod, v, SendMessageOptions.DontRequireReceiver);
+		}
+		public void SendMessageUpwards(string metod, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver)
+		{
+			for (Transform t = tr; t != null; t = t.parent) t.gameObject.SendMessage(metod, v, SendMessageOptions.DontRequireReceiver);
+		}
+
+		public static GameObject Find(string ime)
+		{
+			if (ime.Contains("/"))
+			{
+				string[] delovi = ime.TrimStart('/').Split('/');
+				foreach (GameObject g in Motor.Scena())
+					if (g.transform.parent == null && g.name == delovi[0] && g.activeInHierarchy)
+					{
+						Transform t = g.transform;
+						for (int i = 1; i < delovi.Length && t != null; i++) t = t.Find(delovi[i]);
+						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+					}
+				return null;
+			}
+			foreach (GameObject g in Motor.Scena())
+				if (g.name == ime && g.activeInHierarchy) return g;
+			return null;
+		}
+		public static GameObject FindWithTag(string t) { return FindGameObjectsWithTag(t).FirstOrDefault(); }
+		public static GameObject FindGameObjectWithTag(string t) { return FindWithTag(t); }
+		public static GameObject[] FindGameObjectsWithTag(string t)
+		{
+			return Motor.Scena().Where(g => g.tag == t && g.activeInHierarchy).ToArray();
+		}
+		public static GameObject CreatePrimitive(PrimitiveType t)
+		{
+			GameObject g = new GameObject(t.ToString());
+			g.AddComponent<MeshRenderer>();
+			g.AddComponent<BoxCollider>();
+			return g;
+		}
+
+		// Unity's old shortcut properties
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+	}
+
+	public class Component : Object
+	{
+		GameObject go;
+		internal virtual void PoveziSa(GameObject g) { go = g; }
+		public GameObject gameObject { get { return go; } }
+		public Transform transform { get { return go.transform; } }
+		public override string name { get { return go.name; } set { go.name = value; } }
+		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public T GetComponent<T>() { return go.GetComponent<T>(); }
+		public Component GetComponent(Type t) { return go.GetComponent(t); }
+		public Component GetComponent(string t) { return go.GetComponent(t); }
+		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool i) { return go.GetComponentsInChildren<T>(i); }
+		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
+		public bool CompareTag(string t) { return go.tag == t; }
+		public void SendMessage(string m) { go.SendMessage(m); }
+		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
+		public void SendMessage(string m, SendMessageOptions o) { go.SendMessage(m, o); }
+		public void SendMessage(string m, object v, SendMessageOptions o) { go.SendMessage(m, v, o); }
+		public void BroadcastMessage(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(m, v, o); }
+		public void SendMessageUpwards(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(m, v, o); }
+		public Renderer renderer { get { return go.renderer; } }
+		public Collider collider { get { return go.collider; } }
+		public Rigidbody rigidbody { get { return go.rigidbody; } }
+		public Animation animation { get { return go.animation; } }
+		public AudioSource audio { get { return go.audio; } }
+		public Camera camera { get { return go.camera; } }
+		public ParticleSystem particleSystem { get { return go.particleSystem; } }
+	}
+
+	public class Behaviour : Component
+	{
+		bool ukljucen = true;
+		public bool enabled
+		{
+			get { return ukljucen; }
+			set
+			{
+				if (ukljucen == value) return;
+				ukljucen = value;
+				if (this is MonoBehaviour && gameObject.activeInHierarchy && ((MonoBehaviour)this).probudjen)
+					((MonoBehaviour)this).Pozovi(value ? "OnEnable" : "OnDisable", null, false);
+			}
+		}
+		public bool isActiveAndEnabled { get { return ukljucen && gameObject.activeInHierarchy; } }
+	}
+
+	public class Coroutine : YieldInstruction
+	{
+		internal IEnumerator telo;
+		internal MonoBehaviour vlasnik;
+		internal string ime;
+		internal bool gotova;
+		internal Coroutine ceka;
+		internal float budiU = -1;
+		internal bool realnoVreme;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool probudjen, startovan;
+		internal List<Coroutine> korutine = new List<Coroutine>();
+		internal List<KeyValuePair<float, string>> pozivi = new List<KeyValuePair<float, string>>();
+		internal Dictionary<string, float> ponavljanja = new Dictionary<string, float>();
+		static Dictionary<string, MethodInfo> metode = new Dictionary<string, MethodInfo>();
+
+		public bool useGUILayout { get; set; }
+		public static void print(object o) { Debug.Log(o); }
+
+		internal MethodInfo Metod(string ime)
+		{
+			string kljuc = GetType().FullName + ":" + ime;
+			MethodInfo m;
+			if (!metode.TryGetValue(kljuc, out m))
+			{
+				for (Type t = GetType(); t != null && m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Where(x => x.Name == ime && x.GetParameters().Length <= 1).OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
+				metode[kljuc] = m;
+			}
+			return m;
+		}
+
+		// calls a message method by name; returns whether this script has it
+		internal bool Pozovi(string ime, object v, bool saVrednoscu)
+		{
+			MethodInfo m = Metod(ime);
+			if (m == null) return false;
+			ParameterInfo[] p = m.GetParameters();
+			object[] arg = p.Length == 0 ? null : new object[] { Pretvori(v, p[0].ParameterType) };
+			object r;
+			try { r = m.Invoke(this, arg); }
+			catch (TargetInvocationException e) { Motor.Izuzetak(e.InnerException, this, ime); return true; }
+			if (r is IEnumerator) StartCoroutine((IEnumerator)r);
+			return true;
+		}
+		static object Pretvori(object v, Type t)
+		{
+			if (v == null || t.IsInstanceOfType(v)) return v;
+			if (t.IsPrimitive || t == typeof(string)) return Convert.ChangeType(v, t, System.Globalization.CultureInfo.InvariantCulture);
+			return v;
+		}
+
+		public Coroutine StartCoroutine(IEnumerator e) { return Motor.PokreniKorutinu(this, e, null); }
+		public Coroutine StartCoroutine(string ime) { return StartCoroutine(ime, null); }
+		public Coroutine StartCoroutine(string ime, object v)
+		{
+			MethodInfo m = Metod(ime);
+			if (m == null) { Debug.LogError("Coroutine '" + ime + "' couldn't be started!"); return null; }
+			object[] arg = m.GetParameters().Length == 0 ? null : new object[] { v };
+			return Motor.PokreniKorutinu(this, (IEnumerator)m.Invoke(this, arg), ime);
+		}
+		public void StopCoroutine(IEnumerator e) { foreach (Coroutine k in korutine.Where(k => k.telo == e)) k.gotova = true; }
+		public void StopCoroutine(Coroutine c) { if (c != null) c.gotova = true; }
+		public void StopCoroutine(string ime) { foreach (Coroutine k in korutine.Where(k => k.ime == ime)) k.gotova = true; }
+		public void StopAllCoroutines() { foreach (Coroutine k in korutine) k.gotova = true; }
+
+		public void Invoke(string ime, float t) { pozivi.Add(new KeyValuePair<float, string>(Time.time + t, ime)); }
+		public void InvokeRepeating(string ime, float t, float ponavljanje)
+		{
+			pozivi.Add(new KeyValuePair<float, string>(Time.time + t, ime));
+			ponavljanja[ime] = ponavljanje;
+		}
+		public void CancelInvoke() { pozivi.Clear(); ponavljanja.Clear(); }
+		public void CancelInvoke(string ime) { pozivi.RemoveAll(p => p.Value == ime); ponavljanja.Remove(ime); }
+		public bool IsInvoking(string ime) { return pozivi.Any(p => p.Value == ime); }
+		public bool IsInvoking() { return pozivi.Count > 0; }
+	}
+
+	public class YieldInstruction { }
+	public class CustomYieldInstruction : YieldInstruction { }
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float sekunde;
+		public WaitForSeconds(float s) { sekunde = s; }
+	}
+	public sealed class WaitForSecondsRealtime : YieldInstruction
+	{
+		internal float sekunde;
+		public WaitForSecondsRealtime(float s) { sekunde = s; }
+	}
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
+
+	public class SerializeField : Attribute { }
+	public class HideInInspector : Attribute { }
+	public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+	public class ExecuteInEditMode : Attribute { }
+	public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
+	public class TooltipAttribute : Attribute { public TooltipAttribute(string s) { } }
+	public class HeaderAttribute : Attribute { public HeaderAttribute(string s) { } }
+	public class ContextMenu : Attribute { public ContextMenu(string s) { } }
+	public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
+}

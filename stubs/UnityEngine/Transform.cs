@@ -1,0 +1,102 @@
+// Stand-in for the Unity engine's Transform: the object tree with local and world position, rotation and scale.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Transform : Component, IEnumerable
+	{
+		Transform roditelj;
+		internal List<Transform> deca = new List<Transform>();
+		public Vector3 localPosition = Vector3.zero;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
+		public bool hasChanged { get; set; }
+
+		public Transform parent { get { return roditelj; } set { SetParent(value, true); } }
+		public void SetParent(Transform p) { SetParent(p, true); }
+		public void SetParent(Transform p, bool zadrziSvet)
+		{
+			Vector3 pos = position; Quaternion rot = rotation; Vector3 sk = lossyScale;
+			bool bio = gameObject.activeInHierarchy;
+			if (roditelj != null) roditelj.deca.Remove(this);
+			roditelj = p;
+			if (p != null) p.deca.Add(this);
+			if (zadrziSvet) { position = pos; rotation = rot; localScale = Vector3.Scale(sk, Inverz(p == null ? Vector3.one : p.lossyScale)); }
+			if (bio != gameObject.activeInHierarchy) Motor.PromenaAktivnosti(gameObject, !bio);
+		}
+		static Vector3 Inverz(Vector3 v) { return new Vector3(v.x == 0 ? 0 : 1 / v.x, v.y == 0 ? 0 : 1 / v.y, v.z == 0 ? 0 : 1 / v.z); }
+
+		public Transform root { get { Transform t = this; while (t.roditelj != null) t = t.roditelj; return t; } }
+		public int childCount { get { return deca.Count; } }
+		public Transform GetChild(int i) { return deca[i]; }
+		public IEnumerator GetEnumerator() { return deca.ToArray().GetEnumerator(); }
+		public Transform Find(string ime)
+		{
+			if (ime.Contains("/"))
+			{
+				Transform t = this;
+				foreach (string d in ime.Split('/')) { if (t == null) return null; t = t.Find(d); }
+				return t;
+			}
+			foreach (Transform t in deca) if (t.name == ime) return t;
+			return null;
+		}
+		public Transform FindChild(string ime) { return Find(ime); }
+		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.roditelj) if (t == p) return true; return false; }
+		public int GetSiblingIndex() { return roditelj == null ? 0 : roditelj.deca.IndexOf(this); }
+		public void SetAsLastSibling() { if (roditelj != null) { roditelj.deca.Remove(this); roditelj.deca.Add(this); } }
+		public void SetAsFirstSibling() { if (roditelj != null) { roditelj.deca.Remove(this); roditelj.deca.Insert(0, this); } }
+		public void DetachChildren() { foreach (Transform t in deca.ToArray()) t.SetParent(null); }
+
+		public Vector3 position
+		{
+			get { return roditelj == null ? localPosition : roditelj.TransformPoint(localPosition); }
+			set { localPosition = roditelj == null ? value : roditelj.InverseTransformPoint(value); }
+		}
+		public Quaternion rotation
+		{
+			get { return roditelj == null ? localRotation : roditelj.rotation * localRotation; }
+			set { localRotation = roditelj == null ? value : Quaternion.Inverse(roditelj.rotation) * value; }
+		}
+		public Vector3 lossyScale { get { return roditelj == null ? localScale : Vector3.Scale(roditelj.lossyScale, localScale); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+		public Vector3 up { get { return rotation * Vector3.up; } }
+		public Vector3 right { get { return rotation * Vector3.right; } }
+
+		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
+		public Vector3 InverseTransformPoint(Vector3 p) { return Vector3.Scale(Inverz(lossyScale), Quaternion.Inverse(rotation) * (p - position)); }
+		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+
+		public void Translate(Vector3 d) { Translate(d, Space.Self); }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+		public void Translate(Vector3 d, Space s) { position += s == Space.Self ? rotation * d : d; }
+		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
+		public void Translate(Vector3 d, Transform u) { position += u == null ? d : u.rotation * d; }
+		public void Rotate(Vector3 e) { Rotate(e, Space.Self); }
+		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
+		public void Rotate(Vector3 e, Space s)
+		{
+			if (s == Space.Self) localRotation = localRotation * Quaternion.Euler(e);
+			else rotation = Quaternion.Euler(e) * rotation;
+		}
+		public void Rotate(float x, float y, float z, Space s) { Rotate(new Vector3(x, y, z), s); }
+		public void Rotate(Vector3 os, float ugao) { localRotation = localRotation * Quaternion.AngleAxis(ugao, os); }
+		public void RotateAround(Vector3 tacka, Vector3 os, float ugao)
+		{
+			Quaternion q = Quaternion.AngleAxis(ugao, os);
+			position = tacka + q * (position - tacka);
+			rotation = q * rotation;
+		}
+		public void LookAt(Vector3 cilj)
+		{
+			Vector3 d = (cilj - position).normalized;
+			if (d == Vector3.zero) return;
+			float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, pitch = -Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
+			rotation = Quaternion.Euler(pitch, yaw, 0);
+		}
+		public void LookAt(Transform t) { LookAt(t.position); }
+	}
+}
