@@ -25,6 +25,7 @@ public class KontrolaVocke : MonoBehaviour {
 
 	void Baci()
 	{
+		if (!gameObject.activeInHierarchy) return; // kraj igre: Kontrola je ugasena, Invoke bi inace nastavio da baca
 		if (Random.Range(0, 100) < 30) {
 			BaciPokvarenu();
 		}else

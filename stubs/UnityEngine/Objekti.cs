@@ -150,6 +150,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string ime)
 		{
+			if (ime == null) return null;
 			if (ime.Contains("/"))
 			{
 				string[] delovi = ime.TrimStart('/').Split('/');
