@@ -73,5 +73,48 @@ namespace UnityEngine
 	{
 		public static float volume = 1;
 		public static bool pause;
+
+		// the magnitude spectrum of what plays now (sources whose clips carry samples), over 2 x n samples
+		public static void GetSpectrumData(float[] spektar, int kanal, FFTWindow prozor)
+		{
+			int n = spektar.Length, m = 2 * n;
+			double[] re = new double[m], im = new double[m];
+			foreach (AudioSource a in AudioSource.Sviraju())
+			{
+				if (a.clip.Uzorci == null) continue;
+				int od = (int)(a.time * a.clip.frequency) * a.clip.channels;
+				for (int i = 0; i < m && od + i * a.clip.channels < a.clip.Uzorci.Length; i++)
+				{
+					double t = 2 * System.Math.PI * i / (m - 1);
+					double w = 0.35875 - 0.48829 * System.Math.Cos(t) + 0.14128 * System.Math.Cos(2 * t) - 0.01168 * System.Math.Cos(3 * t);
+					re[i] += a.clip.Uzorci[od + i * a.clip.channels] * a.volume * volume * w;
+				}
+			}
+			Fft(re, im);
+			for (int i = 0; i < n; i++) spektar[i] = (float)(System.Math.Sqrt(re[i] * re[i] + im[i] * im[i]) * 2 / m);
+		}
+		static void Fft(double[] re, double[] im)
+		{
+			int n = re.Length;
+			for (int i = 1, j = 0; i < n; i++)
+			{
+				int b = n >> 1;
+				for (; (j & b) != 0; b >>= 1) j ^= b;
+				j ^= b;
+				if (i < j) { double x = re[i]; re[i] = re[j]; re[j] = x; x = im[i]; im[i] = im[j]; im[j] = x; }
+			}
+			for (int d = 2; d <= n; d <<= 1)
+			{
+				double u = -2 * System.Math.PI / d;
+				for (int i = 0; i < n; i += d)
+					for (int k = 0; k < d / 2; k++)
+					{
+						double c = System.Math.Cos(u * k), s = System.Math.Sin(u * k);
+						double xr = re[i + k + d / 2] * c - im[i + k + d / 2] * s, xi = re[i + k + d / 2] * s + im[i + k + d / 2] * c;
+						re[i + k + d / 2] = re[i + k] - xr; im[i + k + d / 2] = im[i + k] - xi;
+						re[i + k] += xr; im[i + k] += xi;
+					}
+			}
+		}
 	}
 }
