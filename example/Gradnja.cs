@@ -30,9 +30,7 @@ namespace Domacin
 		}
 		public static TextMesh Tekst(string ime, GameObject roditelj = null, bool aktivan = true)
 		{
-			GameObject g = Novi(ime, roditelj, aktivan);
-			g.AddComponent<MeshRenderer>(); // a text mesh draws through its renderer, as in Unity
-			return g.AddComponent<TextMesh>();
+			return Novi(ime, roditelj, aktivan).AddComponent<TextMesh>();
 		}
 		public static T Skripta<T>(GameObject g) where T : Component { return g.AddComponent<T>(); }
 		public static AudioClip Zvuk(string ime, float duzina = 1) { return new AudioClip { name = ime, Duzina = duzina }; }
