@@ -96,7 +96,6 @@ public class Manager2P : MonoBehaviour
             Stanje[i] = -1;
         }
 
-        Resetuj(1);
         mat = new int[3][];
         for (int i = 0; i < 3; ++i)
         {
@@ -111,6 +110,7 @@ public class Manager2P : MonoBehaviour
             PrviIgrac = true;
             Igrac1 = true;
         }
+        Resetuj(1);
 
     }
 
