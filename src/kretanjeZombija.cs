@@ -87,6 +87,10 @@ public class kretanjeZombija : MonoBehaviour
 		{
 			 brzinaZombija=-3.5f-ubrzanje;
 		}
+		else if (UbrazavaOdPola==true)
+		{
+			 brzinaZombija=-3f-ubrzanje;
+		}
 		
 	}
 	
