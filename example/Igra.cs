@@ -121,6 +121,9 @@ namespace Domacin
 				case "key": Taster((KeyCode)Enum.Parse(typeof(KeyCode), d[1], true)); break;
 				case "tilt": Input.acceleration = new Vector3(Broj(d[1]).Value, d.Length > 2 ? Broj(d[2]).Value : 0, d.Length > 3 ? Broj(d[3]).Value : -1); break;
 				case "wait": Cekaj(Broj(d[1]).Value); break;
+				case "apppause":
+					foreach (GameObject g in Motor.SviObjekti().Where(g => g.activeInHierarchy).ToArray()) g.SendMessage("OnApplicationPause", d[1] == "on", SendMessageOptions.DontRequireReceiver);
+					break;
 				case "show": Ekran(); break;
 				case "quit": return false;
 				default: Motor.Ispisi("unknown command: " + d[0]); break;
