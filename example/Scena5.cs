@@ -46,8 +46,7 @@ namespace Domacin
 			XMLSpikes xml = Skripta<XMLSpikes>(Novi("XMLSpikes"));
 			xml.Tekstovi = new[] { naslov, Tekst("RestartTekst", restart), Tekst("QuitTekst", quit), izbegni, tapni };
 			Popuni(xml);
-			// the achievements counter (its script comes with the shared mini-game parts)
-			Novi("AchCounter");
+			MiniIgre.Ach();
 
 			// the pet
 			GameObject macka = Novi("Macka");

@@ -65,9 +65,7 @@ namespace Game.Tests
 			Assert.Equal(5, PlayerPrefs.GetInt("score"));
 			Komande("tap Quit", "wait 0.5");
 			Assert.Equal(1, Application.loadedLevel);
-			Assert.Empty(Motor.Greske);
-			// AchCounter's script comes with the shared mini-game parts: then this is BezGresaka()
-			Assert.DoesNotContain(Motor.Zapis, z => z.StartsWith("Error:") && !z.Contains("PovecajSpikes"));
+			BezGresaka();
 		}
 
 		[Fact]
