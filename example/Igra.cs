@@ -121,6 +121,7 @@ namespace Domacin
 				case "key": Taster((KeyCode)Enum.Parse(typeof(KeyCode), d[1], true)); break;
 				case "tilt": Input.acceleration = new Vector3(Broj(d[1]).Value, d.Length > 2 ? Broj(d[2]).Value : 0, d.Length > 3 ? Broj(d[3]).Value : -1); break;
 				case "wait": Cekaj(Broj(d[1]).Value); break;
+				case "load": Application.LoadLevel((int)Broj(d[1]).Value); Korak(); break;
 				case "show": Ekran(); break;
 				case "quit": return false;
 				default: Motor.Ispisi("unknown command: " + d[0]); break;

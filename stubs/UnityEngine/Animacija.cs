@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's animation and effects: legacy Animation (clips given by the scene as plain data:
-// length, looping, motion and events), Animator (keeps its parameters), ParticleSystem (keeps its state).
+// length, looping, motion and events), Animator (keeps its parameters; a trigger plays the Animation clip of its
+// name, if the scene gave one), ParticleSystem (keeps its state).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,7 +142,8 @@ namespace UnityEngine
 		public void SetBool(string k, bool v) { Postavi(k, v); }
 		public void SetInteger(string k, int v) { Postavi(k, v); }
 		public void SetFloat(string k, float v) { Postavi(k, v); }
-		public void SetTrigger(string k) { Postavi(k, "trigger"); }
+		// the controller's transition, as data: a trigger plays the clip the scene gave an Animation under its name
+		public void SetTrigger(string k) { Postavi(k, "trigger"); Animation a = GetComponent<Animation>(); if (a != null && a.GetClip(k) != null) a.Play(k); }
 		public void ResetTrigger(string k) { Parametri.Remove(k); }
 		public bool GetBool(string k) { object v; return Parametri.TryGetValue(k, out v) && v is bool && (bool)v; }
 		public int GetInteger(string k) { object v; return Parametri.TryGetValue(k, out v) && v is int ? (int)v : 0; }

@@ -120,6 +120,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in svi) if (Ziv(mb) && mb.startovan) mb.Pozovi("LateUpdate", null, false);
 			Animation.KorakSvih(skal);
 			AudioSource.KorakSvih(dt);
+			Renderer.Vidljivost();
 			foreach (MonoBehaviour mb in svi) if (mb.gameObject.activeInHierarchy && !mb.unisten) NastaviKorutine(mb, true);
 			foreach (var p in zaUnistenje.Where(p => p.Key <= Time.time).ToArray()) { zaUnistenje.Remove(p); Unisti(p.Value); }
 			objekti.RemoveAll(g => g.unisten);

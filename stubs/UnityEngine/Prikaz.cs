@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's rendering side: renderers, materials, textures, fonts, text meshes, cameras.
-// Nothing is drawn: each member keeps the value it is given, so the host and tests can read what the screen shows.
+// Nothing is drawn: each member keeps the value it is given, so the host and tests can read what the screen shows;
+// a renderer that comes into or leaves the cameras' view gets OnBecameVisible / OnBecameInvisible.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -83,6 +84,19 @@ namespace UnityEngine
 		public Material[] materials { get { Material m = material; return materijali; } set { materijali = value; deljeni = false; } }
 		public Material[] sharedMaterials { get { return materijali; } set { materijali = value; deljeni = true; } }
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+		// OnBecameVisible / OnBecameInvisible once a frame: seen while enabled, active and inside an enabled camera's view
+		bool vidljiv;
+		internal static void Vidljivost()
+		{
+			Camera[] kamere = Camera.allCameras;
+			foreach (Renderer r in Motor.Scena().SelectMany(g => g.komponente).OfType<Renderer>().ToArray())
+			{
+				bool v = r.enabled && r.gameObject.activeInHierarchy && kamere.Any(k => k.Vidi(r));
+				if (v == r.vidljiv) continue;
+				r.vidljiv = v;
+				r.gameObject.SendMessage(v ? "OnBecameVisible" : "OnBecameInvisible", null, SendMessageOptions.DontRequireReceiver);
+			}
+		}
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
@@ -189,6 +203,13 @@ namespace UnityEngine
 			return new Ray(o, Vector3.forward);
 		}
 		public void Render() { }
+		internal bool Vidi(Renderer r)
+		{
+			Bounds b = r.bounds;
+			Vector3 c = transform.position;
+			float v = orthographicSize, s = v * aspect;
+			return (cullingMask & (1 << r.gameObject.layer)) != 0 && b.max.x >= c.x - s && b.min.x <= c.x + s && b.max.y >= c.y - v && b.min.y <= c.y + v;
+		}
 	}
 
 	public class Light : Behaviour { public float intensity = 1; public Color color = Color.white; }
