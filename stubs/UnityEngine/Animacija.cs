@@ -126,7 +126,13 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public string Stanje = "";
 		public bool applyRootMotion;
-		void Postavi(string k, object v) { Parametri[k] = v; Motor.Ispisi("animator: " + name + " " + k + "=" + v); }
+		void Postavi(string k, object v)
+		{
+			object bilo;
+			if (Parametri.TryGetValue(k, out bilo) && Equals(bilo, v) && !(v is string)) return;
+			Parametri[k] = v;
+			Motor.Ispisi("animator: " + name + " " + k + "=" + v);
+		}
 		static Dictionary<int, string> imena = new Dictionary<int, string>();
 		public static int StringToHash(string s) { int h = s.GetHashCode(); imena[h] = s; return h; }
 		static string Ime(int h) { string s; return imena.TryGetValue(h, out s) ? s : h.ToString(); }
