@@ -13,7 +13,7 @@ namespace UnityEngine
 {
 	public static class Motor
 	{
-		static List<GameObject> objekti = new List<GameObject>();
+		internal static List<GameObject> objekti = new List<GameObject>();
 		static int brojac;
 		static bool gradiSe;
 		static List<KeyValuePair<float, Object>> zaUnistenje = new List<KeyValuePair<float, Object>>();

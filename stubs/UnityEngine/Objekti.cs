@@ -163,7 +163,7 @@ namespace UnityEngine
 					}
 				return null;
 			}
-			foreach (GameObject g in Motor.Scena())
+			foreach (GameObject g in Motor.objekti)
 				if (g.name == ime && g.activeInHierarchy) return g;
 			return null;
 		}
