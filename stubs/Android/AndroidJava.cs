@@ -35,8 +35,8 @@ namespace UnityEngine
 		{
 			switch (metod)
 			{
-				// the shell asks for the microphone notice once it knows the game's language
-				case "UpalioSe": return MikrofonObavestenje && PlayerPrefs.HasKey("jezik") ? new[] { "PrikaziMic", "prikazi" } : new[] { "PodesiJezik", JezikUredjaja };
+				// the shell asks for the microphone notice on a device with a microphone, once it knows the game's language
+				case "UpalioSe": return MikrofonObavestenje && Microphone.devices.Length > 0 && PlayerPrefs.HasKey("jezik") ? new[] { "PrikaziMic", "prikazi" } : new[] { "PodesiJezik", JezikUredjaja };
 				case "ProveriNet": return new[] { "ProverioNet", ImaInternet ? "ima" : "nema" };
 				case "ProveriVideokovceg": return new[] { "ProverioReklame", ImaInternet ? "ima" : "nema" };
 				case "PustiVideoReklame": return new[] { "OdgledaoCeoVideo", "jeste" };
