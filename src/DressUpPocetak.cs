@@ -18,8 +18,8 @@ public class DressUpPocetak : MonoBehaviour
 
 	void Awake () 
 		{
-		TilingXZid = new int[13];
-		TilingYZid = new int[13];
+		TilingXZid = new int[20];
+		TilingYZid = new int[20];
 		TilingXPod = new int[11];
 		TilingYPod = new int[11];
 

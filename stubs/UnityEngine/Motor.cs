@@ -49,7 +49,15 @@ namespace UnityEngine
 			if (mb.probudjen) return;
 			mb.probudjen = true;
 			mb.Pozovi("Awake", null, false);
-			if (mb.enabled && mb.gameObject.activeInHierarchy && !mb.unisten) mb.Pozovi("OnEnable", null, false);
+			if (mb.enabled && mb.gameObject.activeInHierarchy && !mb.unisten) Ukljuci(mb, true);
+		}
+		// OnEnable and OnDisable alternate, as in Unity: one is delivered only after the other (an object activated
+		// from a parent's OnEnable gets its OnEnable once)
+		internal static void Ukljuci(MonoBehaviour mb, bool da)
+		{
+			if (mb.omogucen == da) return;
+			mb.omogucen = da;
+			mb.Pozovi(da ? "OnEnable" : "OnDisable", null, false);
 		}
 
 		internal static void PromenaAktivnosti(GameObject g, bool upaljen)
@@ -58,10 +66,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in g.GetComponentsInChildren<MonoBehaviour>(true))
 			{
 				if (mb.gameObject.activeInHierarchy != upaljen) continue;
-				if (upaljen) { if (!mb.probudjen) Probudi(mb); else if (mb.enabled) mb.Pozovi("OnEnable", null, false); }
+				if (upaljen) { if (!mb.probudjen) Probudi(mb); else if (mb.enabled) Ukljuci(mb, true); }
 				else if (mb.probudjen)
 				{
-					if (mb.enabled) mb.Pozovi("OnDisable", null, false);
+					if (mb.enabled) Ukljuci(mb, false);
 					foreach (Coroutine k in mb.korutine) k.gotova = true;
 				}
 			}
@@ -196,7 +204,7 @@ namespace UnityEngine
 				return;
 			}
 			Component c2 = (Component)o;
-			if (c2 is MonoBehaviour && c2.gameObject.activeInHierarchy && ((MonoBehaviour)c2).enabled) ((MonoBehaviour)c2).Pozovi("OnDisable", null, false);
+			if (c2 is MonoBehaviour && c2.gameObject.activeInHierarchy && ((MonoBehaviour)c2).enabled) Ukljuci((MonoBehaviour)c2, false);
 			if (c2 is MonoBehaviour) ((MonoBehaviour)c2).Pozovi("OnDestroy", null, false);
 			c2.unisten = true;
 			c2.gameObject.komponente.Remove(c2);
@@ -243,7 +251,7 @@ namespace UnityEngine
 				{
 					bool engine = t.Assembly == typeof(Object).Assembly;
 					if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (engine && (f.Name == "korutine" || f.Name == "pozivi" || f.Name == "ponavljanja" || f.Name == "probudjen" || f.Name == "startovan")) continue;
+					if (engine && (f.Name == "korutine" || f.Name == "pozivi" || f.Name == "ponavljanja" || f.Name == "probudjen" || f.Name == "startovan" || f.Name == "omogucen")) continue;
 					object v = f.GetValue(iz);
 					if (engine && v is Material) v = ((Material)v).Kopija();
 					f.SetValue(u, Mapiraj(v, mapa));

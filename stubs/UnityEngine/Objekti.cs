@@ -233,7 +233,7 @@ namespace UnityEngine
 				if (ukljucen == value) return;
 				ukljucen = value;
 				if (this is MonoBehaviour && gameObject.activeInHierarchy && ((MonoBehaviour)this).probudjen)
-					((MonoBehaviour)this).Pozovi(value ? "OnEnable" : "OnDisable", null, false);
+					Motor.Ukljuci((MonoBehaviour)this, value);
 			}
 		}
 		public bool isActiveAndEnabled { get { return ukljucen && gameObject.activeInHierarchy; } }
@@ -252,7 +252,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool probudjen, startovan;
+		internal bool probudjen, startovan, omogucen;
 		internal List<Coroutine> korutine = new List<Coroutine>();
 		internal List<KeyValuePair<float, string>> pozivi = new List<KeyValuePair<float, string>>();
 		internal Dictionary<string, float> ponavljanja = new Dictionary<string, float>();

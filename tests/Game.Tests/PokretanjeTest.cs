@@ -5,6 +5,7 @@ namespace Game.Tests
 {
 	public class PokretanjeTest : Pomoc
 	{
+		// a first launch reaches the house in English, in the tutorial, whose kitchen button opens the kitchen
 		[Fact]
 		public void BootReachesTheHouse()
 		{
@@ -12,6 +13,11 @@ namespace Game.Tests
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal("Engleski", PlayerPrefs.GetString("jezik"));
 			Assert.Equal(1, PlayerPrefs.GetInt("rate"));
+			Assert.Equal("Hi! I'm your new kitty. Take care of me!", Nadji("Pozdrav").GetComponent<TextMesh>().text);
+			Komande("tap DugmeKuhinja");
+			Assert.True(Nadji("Kuhinja").activeInHierarchy);
+			Assert.Equal("Drag the food to my mouth!", Nadji("Tutorijal1Tekst").GetComponent<TextMesh>().text);
+			BezGresaka();
 		}
 	}
 }
