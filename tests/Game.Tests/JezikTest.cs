@@ -1,6 +1,5 @@
 // Changing language: the settings' language button and the J key relabel the open scene, and every language's
 // files hold every node the scenes' label scripts read.
-using System.Reflection;
 using ArabicSupport;
 using Domacin;
 using UnityEngine;
