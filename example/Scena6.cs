@@ -51,6 +51,10 @@ namespace Domacin
 			pudla.GameOverEkran = kraj;
 			pudla.ScoreText = Tekst("ScoreText", kraj);
 			pudla.HighScoreText = Tekst("HighScoreText", kraj);
+			XMLJump xml = Skripta<XMLJump>(Novi("XMLJump"));
+			xml.Tekstovi = new[] { Tekst("GameOverTekst", kraj), Tekst("RestartTekst", pauza), Tekst("QuitTekst", pauza), Tekst("ResumeTekst", pauza),
+				Tekst("TiltTekst", hud), Tekst("ScoreTekst", kraj), Tekst("BestTekst", kraj), Tekst("VisinaTekst", hud) };
+			Popuni(xml);
 
 			// the background scrolls at half the camera's speed: it rides on the camera and Prati moves it back
 			GameObject pozadina = Novi("Pozadina", kamera.gameObject);
