@@ -2,6 +2,8 @@
 // 0 living room, 1 bedroom, 2 wardrobe, 3 kitchen, 4 bathroom, 5 (none), 6 music, 7 rock-paper-scissors, 8 piano,
 // 9-12 decorating the living room, bathroom, kitchen, bedroom. A room is its place (SobePozadine: what is in it)
 // and its screen (SobeDugmiciEkrani: its buttons).
+using System;
+using System.Reflection;
 using UnityEngine;
 using static Domacin.Gradnja;
 
@@ -175,10 +177,12 @@ namespace Domacin
 			d.ZakljucanoDoLevel = L(83, d.DugmiciSelect[2], "ZakljucanoDoLevel");
 			d.DugmeDresss = g.DugmiciDole[4].transform;
 			d.DugmiciGlavni = dugmiciGlavni;
-			d.NewStuff = Novi("NewStuff", du, false);
+			d.NewStuff = Slika(Novi("NewStuff", du, false));
 			d.Efekti = Niz("Efekat", 2, macka, false, false);
 			d.Naocare = g.naocare;
 			d.Odelo = g.Odelo;
+			Novi("Odelo", macka).AddComponent<MeshRenderer>().sharedMaterial = g.Odelo;
+			foreach (GameObject n in g.naocare) Slika(n);
 			d.DiamondEfekat = Novi("DiamondEfekat", macka, false);
 			d.buyEkran = g.buyEkran;
 			Ispred(du, -3);
@@ -190,21 +194,48 @@ namespace Domacin
 			DressSoba1 soba = Jedan(Uredi<DressSoba1>("DressSoba1", 9, 95, 99, 84, new[] { "ZidDuggme", "PodDuggme", "TepihDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10));
 			soba.ZidMat = zidSobe;
 			soba.PodMat = podSobe;
-			Uredi<DressUpKupatila>("DressUpKupatila", 10, 97, 101, 86, new[] { "ZidDuggme", "PodDuggme", "VrataDuggme", "TepihDuggme" }, "Boje", 10, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10);
-			Uredi<DressUpKuhinja>("DressUpKuhinja", 11, 96, 100, 85, new[] { "ZidDuggme", "StoDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXSto", 16, "TilingYSto", 16);
-			Uredi<DressUpSpavaca>("DressUpSpavaca", 12, 98, 102, 87, new[] { "ZidDuggme", "StoDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPosteljina", 14, "TilingYPosteljina", 14);
+			Povrsine(soba, 0, 9);
+			Povrsine(Uredi<DressUpKupatila>("DressUpKupatila", 10, 97, 101, 86, new[] { "ZidDuggme", "PodDuggme", "VrataDuggme", "TepihDuggme" }, "Boje", 10, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10), 4, 10);
+			Povrsine(Uredi<DressUpKuhinja>("DressUpKuhinja", 11, 96, 100, 85, new[] { "ZidDuggme", "StoDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXSto", 16, "TilingYSto", 16), 3, 11);
+			Povrsine(Uredi<DressUpSpavaca>("DressUpSpavaca", 12, 98, 102, 87, new[] { "ZidDuggme", "StoDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPosteljina", 14, "TilingYPosteljina", 14), 1, 12);
+		}
+		// the surfaces a screen dresses (its Material fields), each seen in the room (kuca) and in its decorating room (soba)
+		static void Povrsine(MonoBehaviour s, int kuca, int soba)
+		{
+			foreach (FieldInfo f in s.GetType().GetFields())
+			{
+				if (f.FieldType != typeof(Material)) continue;
+				Material m = (Material)f.GetValue(s) ?? Materijal(g.SobePozadine[kuca].name + f.Name);
+				f.SetValue(s, m);
+				foreach (int i in new[] { kuca, soba }) Novi(m.name, g.SobePozadine[i]).AddComponent<MeshRenderer>().sharedMaterial = m;
+			}
 		}
 		static T Uredi<T>(string ime, int soba, int izabrano, int izaberi, int zakljucano, string[] delovi, params object[] duzine) where T : MonoBehaviour
 		{
 			GameObject s = g.SobeDugmiciEkrani[soba] = Novi(ime);
 			T skripta = S<T>(s, duzine);
+			// the patterns' tiling the scene holds (values picked here): 1 to 4 repeats by the pattern's number
+			for (int i = 0; i + 1 < duzine.Length; i += 2)
+			{
+				FieldInfo f = typeof(T).GetField((string)duzine[i]);
+				if (!f.Name.StartsWith("Tiling")) continue;
+				Array a = Array.CreateInstance(f.FieldType.GetElementType(), (int)duzine[i + 1]);
+				for (int k = 0; k < a.Length; k++) a.SetValue(Convert.ChangeType(1 + k % 4, f.FieldType.GetElementType()), k);
+				f.SetValue(skripta, a);
+			}
 			GameObject[] plavi = new GameObject[delovi.Length];
 			for (int i = 0; i < delovi.Length; i++) plavi[i] = Novi("Plavi", D(delovi[i], s), false);
 			GameObject[] izbor = Izbor(s, izabrano, izaberi);
 			Polja(skripta, "DugmiciSelect", izbor, "PlaviDugmici", plavi, "ZakljucanoDoLevel", L(zakljucano, izbor[2], "ZakljucanoDoLevel"),
-				"CeloKuche", cela, "DugmiciGlavni", dugmiciGlavni, "NewStuff", Novi("NewStuff", s, false));
+				"CeloKuche", cela, "DugmiciGlavni", dugmiciGlavni, "NewStuff", Slika(Novi("NewStuff", s, false)));
 			Ispred(s, -3);
 			return skripta;
+		}
+		// an image (glasses, a NEW badge): a renderer with a placeholder texture named by the object
+		static GameObject Slika(GameObject o)
+		{
+			o.AddComponent<MeshRenderer>().sharedMaterial = new Material { name = o.name, mainTexture = new Texture2D(2, 2) { name = o.name } };
+			return o;
 		}
 		// the arrows, close, and the three state buttons (DugmiciSelect: selected, select, locked) every dress-up screen has
 		static GameObject[] Izbor(GameObject s, int izabrano, int izaberi)
