@@ -124,6 +124,7 @@ namespace Domacin
 				case "apppause":
 					foreach (GameObject g in Motor.SviObjekti().Where(g => g.activeInHierarchy).ToArray()) g.SendMessage("OnApplicationPause", d[1] == "on", SendMessageOptions.DontRequireReceiver);
 					break;
+				case "unset": PlayerPrefs.DeleteKey(d[1]); break;
 				case "show": Ekran(); break;
 				case "quit": return false;
 				default: Motor.Ispisi("unknown command: " + d[0]); break;

@@ -486,6 +486,7 @@ public class Komunikacija : MonoBehaviour {
 	{
 	
 		GameObject pomocni=GameObject.Find("GameRoom");
+		if (pomocni!=null)
 		pomocni.SendMessage("ProverioVideo",pom);
 	}
 	

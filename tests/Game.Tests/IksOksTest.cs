@@ -6,7 +6,7 @@ namespace Game.Tests
 {
 	public class IksOksTest : Pomoc
 	{
-		void Otvori() { Pokreni(); Application.LoadLevel(8); Igra.Cekaj(0.1f); }
+		void Otvori() { Pokreni(); OtvoriIzListe(8); Igra.Cekaj(0.1f); }
 		static bool Vidi(string ime) { return GameObject.Find(ime) != null; }
 		static void Polja(params int[] p) { foreach (int i in p) Igra.Tapni("Polje" + i); }
 

@@ -14,7 +14,7 @@ namespace Game.Tests
 		static float Kamera { get { return Camera.main.transform.position.y; } }
 		static T[] Aktivne<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>(); }
 
-		void Jump() { Pokreni(); Application.LoadLevel(6); Komande("wait 0.1"); }
+		void Jump() { Pokreni(); OtvoriIzListe(6); Komande("wait 0.1"); }
 		// the AchCounter object waits for its script (another issue's class)
 
 		// the player: every 0.2 s tilts toward the platform the dog will come down on, drags a movable one under it

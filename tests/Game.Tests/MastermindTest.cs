@@ -15,7 +15,7 @@ namespace Game.Tests
 			PlayerPrefs.SetInt("challenge", 1);
 			PlayerPrefs.SetInt("boja1", 1); PlayerPrefs.SetInt("boja2", 1); PlayerPrefs.SetInt("boja3", 2); PlayerPrefs.SetInt("boja4", 3);
 			PocetniMastermind.IzMastermind = false;
-			Application.LoadLevel(7);
+			OtvoriIzListe(7);
 			Igra.Cekaj(0.1f);
 		}
 		static void Red(params int[] boje)

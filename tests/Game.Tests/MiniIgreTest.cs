@@ -16,7 +16,7 @@ namespace Game.Tests
 		void Otvori(int scena)
 		{
 			Pokreni();
-			Application.LoadLevel(scena);
+			OtvoriIzListe(scena);
 			Igra.Korak();
 		}
 		static string Tekst(string ime) { return Nadji(ime).GetComponent<TextMesh>().text; }

@@ -23,6 +23,13 @@ namespace Game.Tests
 			Igra.Pokreni(Prefs, jezik, mikrofonObavestenje, mikrofon, 7);
 			Igra.Cekaj(1);
 		}
+		// opens mini-game n (2-9) as a player does: past the tutorial (its Skip), the house's mini-games list, the game's button
+		protected static void OtvoriIzListe(int n)
+		{
+			if (GameObject.Find("DugmmeSkip") != null) Komande("tap DugmmeSkip", "wait 1.5", "tap TryColl");   // the try screen comes 1 s after the tutorial
+			Komande("tap MoreGamesDugme", "wait 0.5", "tap " + new[] { "FlappyIgra", "FoodIgra", "WatchIgra", "SpikesIgra", "JumpIgra", "MasterMindIgra", "XOIgra", "SmashIgra" }[n - 2]);
+			Assert.Equal(n, Application.loadedLevel);
+		}
 		protected static void Komande(params string[] redovi) { foreach (string r in redovi) Igra.Komanda(r); }
 		protected static GameObject Nadji(string ime) { return Igra.Nadji(ime); }
 		protected static bool Ispisano(string deo) { return Motor.Zapis.Any(z => z.Contains(deo)); }

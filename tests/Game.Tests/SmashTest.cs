@@ -8,7 +8,7 @@ namespace Game.Tests
 {
 	public class SmashTest : Pomoc
 	{
-		void Otvori() { Pokreni(); Application.LoadLevel(9); Igra.Korak(); Komande("tap StartDugme"); }
+		void Otvori() { Pokreni(); OtvoriIzListe(9); Igra.Korak(); Komande("tap StartDugme"); }
 
 		static bool Dostupan(GameObject g)
 		{

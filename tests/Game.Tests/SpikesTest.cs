@@ -9,7 +9,7 @@ namespace Game.Tests
 	{
 		static readonly Vector3 Sredina = new Vector3(240, 400, 0);
 
-		void Otvori() { Pokreni(); Application.LoadLevel(5); Igra.Korak(); }
+		void Otvori() { Pokreni(); OtvoriIzListe(5); Igra.Korak(); }
 
 		static Collider[] Bodlje(string zid) { return Nadji(zid).GetComponentsInChildren<Collider>(); }
 		static int Progres() { return int.Parse(Nadji("ProgressTxt").GetComponent<TextMesh>().text); }
