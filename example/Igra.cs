@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace Domacin
@@ -19,6 +20,7 @@ namespace Domacin
 		public static void Pokreni(string prefs, string jezik = "Engleski", bool mikrofonObavestenje = false, string mikrofon = null, int? seme = null)
 		{
 			Motor.Resetuj();
+			NoviProces();
 			PlayerPrefs.Putanja = prefs;
 			AndroidJavaObject.JezikUredjaja = jezik;
 			AndroidJavaObject.MikrofonObavestenje = mikrofonObavestenje;
@@ -35,6 +37,17 @@ namespace Domacin
 			Motor.ImeScene = i => i >= 0 && i < Imena.Length ? Imena[i] : "?";
 			Motor.UcitajScenu(0);
 			Korak();
+		}
+
+		// a launch is a new process: the game's static fields start again from the values they had at the first launch
+		static List<KeyValuePair<FieldInfo, object>> staticka;
+		static void NoviProces()
+		{
+			if (staticka == null)
+				staticka = typeof(glavniEkran).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+					.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => new KeyValuePair<FieldInfo, object>(f, f.GetValue(null))).ToList();
+			foreach (var p in staticka) p.Key.SetValue(null, p.Value is Array ? ((Array)p.Value).Clone() : p.Value);
 		}
 
 		public static void Korak() { Motor.Korak(Frejm); }

@@ -133,8 +133,6 @@ public class KontrolaEnergija : MonoBehaviour {
 
 	void Start(){
 
-		energijaKupatilo = 25;
-
 		PodesiKadPalisIgricuKuhinja();
 		PodesiKadPalisIgricuSpavacaSoba();
 		PodesiKadPalisIgricuKupatilo();

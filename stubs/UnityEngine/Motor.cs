@@ -133,7 +133,15 @@ namespace UnityEngine
 			foreach (var p in zaUnistenje.Where(p => p.Key <= Time.time).ToArray()) { zaUnistenje.Remove(p); Unisti(p.Value); }
 			objekti.RemoveAll(g => g.unisten);
 			Input.KrajFrejma();
+			if (Ugasen) { Zatvori(); return; }
 			if (trazenaScena != null) PromeniScenu();
+		}
+		// Application.Quit takes effect at the end of its frame: OnApplicationQuit to the active objects, then all are destroyed
+		static void Zatvori()
+		{
+			foreach (GameObject g in Scena().Where(g => g.activeInHierarchy).ToArray()) g.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+			foreach (GameObject g in Scena().Where(g => g.transform.parent == null).ToArray()) { g.SetActive(false); Unisti(g); }
+			objekti.RemoveAll(g => g.unisten);
 		}
 		static bool Ziv(MonoBehaviour mb) { return !mb.unisten && mb.enabled && mb.probudjen && mb.gameObject.activeInHierarchy; }
 

@@ -38,6 +38,7 @@ namespace UnityEngine
 	{
 		Dictionary<string, Texture> teksture = new Dictionary<string, Texture>();
 		Dictionary<string, Vector2> skale = new Dictionary<string, Vector2>(), pomaci = new Dictionary<string, Vector2>();
+		Dictionary<string, float> brojevi = new Dictionary<string, float>();
 		public Shader shader;
 		public Color color = Color.white;
 		public int renderQueue;
@@ -50,6 +51,7 @@ namespace UnityEngine
 			u.name = iz.name; u.shader = iz.shader; u.color = iz.color;
 			u.teksture = new Dictionary<string, Texture>(iz.teksture);
 			u.skale = new Dictionary<string, Vector2>(iz.skale); u.pomaci = new Dictionary<string, Vector2>(iz.pomaci);
+			u.brojevi = new Dictionary<string, float>(iz.brojevi);
 		}
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
@@ -62,7 +64,8 @@ namespace UnityEngine
 		public void SetTextureOffset(string s, Vector2 v) { pomaci[s] = v; }
 		public void SetColor(string s, Color c) { if (s == "_Color") color = c; }
 		public Color GetColor(string s) { return color; }
-		public void SetFloat(string s, float f) { }
+		public void SetFloat(string s, float f) { brojevi[s] = f; }
+		public float GetFloat(string s) { float f; return brojevi.TryGetValue(s, out f) ? f : 0; }
 	}
 
 	public class Renderer : Component
