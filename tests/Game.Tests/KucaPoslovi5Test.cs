@@ -25,7 +25,7 @@ namespace Game.Tests
 			Komande("tap DugmmeSkip");
 			Posle(minuta);
 			Pokreni();
-			Komande("wait 5");   // the living room's video-chest checks are answered (leaving sooner trips J16's known fault)
+			Komande("wait 5");
 		}
 
 		[Fact]
@@ -135,8 +135,7 @@ namespace Game.Tests
 			Komande("tap CloseBtn", "wait 1");
 			Assert.Null(GameObject.Find("NoviLevelEkran"));
 			Assert.Equal(2, PlayerPrefs.GetInt("TrenutniLevel"));
-			// a start in the bedroom leaves the living room before the video-chest answers come back: J16's known fault
-			Assert.All(Motor.Greske, e => Assert.Contains("Komunikacija.ProverioReklame", e.StackTrace));
+			BezGresaka();
 		}
 	}
 }
