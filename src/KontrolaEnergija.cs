@@ -682,10 +682,11 @@ public class KontrolaEnergija : MonoBehaviour {
 					if(energijaKupatilo>10){
 						KontrolaMacke.TraziDaSeKupa = false;
 						porukaTraziDaKupa = true;
+						if(GameObject.Find("KontrolaMacke") != null)
 						GameObject.Find("KontrolaMacke").SendMessage("PodesiDaLiJePrljava");
 					}else {
 						KontrolaMacke.TraziDaSeKupa = true;
-						if(porukaTraziDaKupa){
+						if(porukaTraziDaKupa && GameObject.Find("KontrolaMacke") != null){
 							porukaTraziDaKupa=false;
 							GameObject.Find("KontrolaMacke").SendMessage("PodesiDaLiJePrljava");
 						}

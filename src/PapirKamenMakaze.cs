@@ -31,7 +31,7 @@ public class PapirKamenMakaze : MonoBehaviour {
 		}
 		PKMDugmici.SetActive(true);
 		KontrolaMackeGame.SetActive(true);
-		KontrolaMacke.aktivnidodatniekrani = true;
+		KontrolaMacke.aktivnidodatniekrani = false;
 	}
 	
 	public void Odabir(int izbor){

@@ -26,6 +26,8 @@ namespace UnityEngine
 			string s = metod + "(" + string.Join(", ", arg.Select(a => "\"" + a + "\"")) + ")";
 			Pozivi.Add(s);
 			Motor.Ispisi("native: " + s);
+			// on start the shell also tells whether the device has a microphone
+			if (metod == "UpalioSe") Odgovori("MikrofonEkran", Microphone.devices.Length > 0 ? "ima" : "nema");
 			string[] odgovor = Odgovor(metod);
 			if (odgovor != null) Odgovori(odgovor[0], odgovor[1]);
 		}

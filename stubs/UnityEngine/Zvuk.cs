@@ -71,7 +71,9 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour
 	{
-		public static float volume = 1;
+		static float jacina = 1;
+		// the player hears the change: printed when it changes
+		public static float volume { get { return jacina; } set { if (value != jacina) Motor.Ispisi("sound volume: " + value); jacina = value; } }
 		public static bool pause;
 
 		// the magnitude spectrum of what plays now (sources whose clips carry samples), over 2 x n samples

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Domacin;
 using UnityEngine;
 using Xunit;
@@ -14,7 +15,7 @@ namespace Game.Tests
 	{
 		protected readonly string Prefs = Path.GetTempFileName();
 
-		protected Pomoc() { File.WriteAllText(Prefs, ""); Motor.Izlaz = null; }
+		protected Pomoc() { File.WriteAllText(Prefs, ""); Motor.Izlaz = null; NovaAplikacija(); }
 		public void Dispose() { File.Delete(Prefs); }
 
 		// boots scene 0 and waits for the house (or the scene the boot leads to)
@@ -22,6 +23,16 @@ namespace Game.Tests
 		{
 			Igra.Pokreni(Prefs, jezik, mikrofonObavestenje, mikrofon, 7);
 			Igra.Cekaj(1);
+		}
+		// each test is a new app process: the game's static fields start from their initial values
+		static void NovaAplikacija()
+		{
+			foreach (Type t in typeof(glavniEkran).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters && !t.Name.StartsWith("<")))
+			{
+				FieldInfo[] polja = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+				foreach (FieldInfo f in polja) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				if (polja.Length > 0 && t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+			}
 		}
 		protected static void Komande(params string[] redovi) { foreach (string r in redovi) Igra.Komanda(r); }
 		protected static GameObject Nadji(string ime) { return Igra.Nadji(ime); }
