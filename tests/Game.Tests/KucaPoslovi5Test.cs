@@ -25,7 +25,7 @@ namespace Game.Tests
 			Komande("tap DugmmeSkip");
 			Posle(minuta);
 			Pokreni();
-			Komande("wait 5");
+			Komande("wait 5", "tap PumpColl");   // a later launch with no microphone opens on the pump screen
 		}
 
 		[Fact]
@@ -47,7 +47,7 @@ namespace Game.Tests
 			Komande("tap DuugmmeClose", "wait 5", "tap PlayMusicDugme", "wait 1");
 			Assert.Null(GameObject.Find("SettingsCeo"));
 			Assert.Equal("SobaMuzika", Soba());
-			Komande("key Escape");   // the music room goes back, the app stays
+			Komande("key Escape", "key Escape");   // the first clears the pump screen's flag; then the music room goes back, the app stays
 			Assert.Equal("GameRoom", Soba());
 			Assert.False(Motor.Ugasen);
 			BezGresaka();
