@@ -79,9 +79,10 @@ namespace Domacin
 			Na("Slavina", poz[4], 2.1f, 2.4f, -1);
 			kup.Tus = Na("Tus", poz[4], 1.4f, 1.7f, -2);
 			kup.vodaTus = Novi("VodaTus", kup.Tus, false);
-			kup.vodaTus.AddComponent<ParticleSystem>();
+			kup.vodaTus.transform.localPosition = new Vector3(0, -0.8f, 0);
+			kup.vodaTus.AddComponent<ParticleSystem>().Domet = new Vector3(0.4f, 1.6f, 2.5f);   // the water falls below the shower head
 			S<TusPar>(kup.vodaTus);
-			kup.Sundjer = Na("Sundjer", poz[4], -1.4f, 1, -2);
+			kup.Sundjer = Na("Sundjer", poz[4], -1.4f, 1, -1.5f);   // at the depth of the pet's bath trigger TeloKupanje (the pet in the bathroom)
 			Animacija(kup.Sundjer, "sundjer");
 			kup.Sundjer.AddComponent<Rigidbody>().isKinematic = true;
 			kup.pena = Motor.Prefab(Na("Pena", null, 0, 0, 0));

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's animation and effects: legacy Animation (clips given by the scene as plain data:
 // length, looping, motion and events), Animator (keeps its parameters; a trigger plays the Animation clip of its
-// name, if the scene gave one), ParticleSystem (keeps its state).
+// name, if the scene gave one), ParticleSystem (keeps its state; the box its particles reach, Domet).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -177,6 +177,8 @@ namespace UnityEngine
 		public int Emitovano;
 		// the objects the particles of this system touch now; the scene or the host fills it (particle collisions)
 		public List<GameObject> Dodiruje = new List<GameObject>();
+		// the box its particles reach, centred on its object (zero: they touch nothing): see Fizika's particle collisions
+		public Vector3 Domet;
 		public void Play() { Play(true); }
 		public void Play(bool deca) { Igra = true; Motor.Ispisi("particles: " + name + " play"); }
 		public void Stop() { Igra = false; }

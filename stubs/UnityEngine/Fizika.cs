@@ -1,6 +1,10 @@
 // Stand-in for the Unity engine's physics: box/sphere colliders as axis-aligned boxes, raycasts against the
 // colliders of active objects, rigidbodies with gravity, velocity and forces, and the trigger and collision
 // messages (3D and 2D) between colliders that overlap. Overlaps give messages only; bodies do not push each other.
+// Particle collisions: a ParticleSystem whose Domet (a box of that size centred on its object) is set reaches, while
+// it plays (object active, Play() called or playOnAwake, emission on), every active non-trigger collider in the box:
+// each physics step OnParticleCollision(GameObject) goes to the system's object (with the collider's object) and to
+// the collider's object (with the system's object), as Unity sends it to both sides.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -204,6 +208,21 @@ namespace UnityEngine
 			foreach (var p in sada) if (!dodiri.Contains(p)) Javi(p.Key, p.Value, "Enter");
 			foreach (var p in dodiri) if (!sada.Contains(p) && p.Key != null && p.Value != null) Javi(p.Key, p.Value, "Exit");
 			dodiri = sada;
+			Cestice();
+		}
+
+		static void Cestice()
+		{
+			foreach (ParticleSystem ps in Object.FindObjectsOfType<ParticleSystem>())
+			{
+				if (ps.Domet == Vector3.zero || !(ps.Igra || ps.playOnAwake) || !ps.enableEmission || ps.emissionRate <= 0) continue;
+				Bounds b = new Bounds(ps.transform.position, ps.Domet);
+				foreach (Collider c in Aktivni().Where(c => !c.isTrigger && c.bounds.Intersects(b)).ToArray())
+				{
+					Poruka(ps.gameObject, "OnParticleCollision", c.gameObject);
+					Poruka(c.gameObject, "OnParticleCollision", ps.gameObject);
+				}
+			}
 		}
 
 		static void Javi(Component a, Component b, string faza)
