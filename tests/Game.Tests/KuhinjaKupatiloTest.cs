@@ -10,16 +10,6 @@ namespace Game.Tests
 {
 	public class KuhinjaKupatiloTest : Pomoc
 	{
-		// each test starts as a new process would: the game's static fields (the pet's state) start over
-		public KuhinjaKupatiloTest()
-		{
-			foreach (Type t in typeof(KontrolaMacke).Assembly.GetTypes().Where(t => !t.Name.StartsWith("<") && !t.IsGenericTypeDefinition))
-			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-			}
-		}
 		static string Tekst(string ime) { return Nadji(ime).GetComponent<TextMesh>().text; }
 		static int Poeni() { return (int)typeof(LevelKontroler).GetField("Poeni", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Nadji("LevelKontroler").GetComponent<LevelKontroler>()); }
 		static int Pena() { return GameObject.FindGameObjectsWithTag("penatag").Length; }
