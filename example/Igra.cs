@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace Domacin
@@ -15,10 +16,17 @@ namespace Domacin
 		public static readonly string[] Imena = { "prva", "glavna", "Flappy", "FoodDrop", "WatchOut", "Spikes", "Jump", "Mastermind", "IksOks", "Smash" };
 		static readonly Action[] graditelji = { Scena0.Gradi, Scena1.Gradi, Scena2.Gradi, Scena3.Gradi, Scena4.Gradi, Scena5.Gradi, Scena6.Gradi, Scena7.Gradi, Scena8.Gradi, Scena9.Gradi };
 
+		static Dictionary<FieldInfo, object> prvo;
+
 		// settings: the saved-game file, the device language, the app shell's microphone notice, a microphone WAV file
 		public static void Pokreni(string prefs, string jezik = "Engleski", bool mikrofonObavestenje = false, string mikrofon = null, int? seme = null)
 		{
 			Motor.Resetuj();
+			// every launch is a new process: the game's static fields back to their first values
+			if (prvo == null) prvo = typeof(KontrolaMacke).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+			foreach (var p in prvo) p.Key.SetValue(null, p.Value);
 			PlayerPrefs.Putanja = prefs;
 			AndroidJavaObject.JezikUredjaja = jezik;
 			AndroidJavaObject.MikrofonObavestenje = mikrofonObavestenje;
@@ -114,9 +122,9 @@ namespace Domacin
 					else Tapni(d[1]);
 					break;
 				case "drag":
-					Vector3 od = Tacka(Nadji(d[1]));
-					Vector3 cilj = d.Length >= 4 && Broj(d[2]) != null ? new Vector3(Broj(d[2]).Value, Broj(d[3]).Value, 0) : Tacka(Nadji(d[2]));
-					Prevuci(od, cilj, d.Length == 5 ? Broj(d[4]).Value : d.Length == 4 && Broj(d[2]) == null ? Broj(d[3]).Value : 0.5f);
+					int k = 1;
+					Vector3 od = Mesto(d, ref k), cilj = Mesto(d, ref k);
+					Prevuci(od, cilj, k < d.Length ? Broj(d[k]).Value : 0.5f);
 					break;
 				case "key": Taster((KeyCode)Enum.Parse(typeof(KeyCode), d[1], true)); break;
 				case "tilt": Input.acceleration = new Vector3(Broj(d[1]).Value, d.Length > 2 ? Broj(d[2]).Value : 0, d.Length > 3 ? Broj(d[3]).Value : -1); break;
@@ -129,6 +137,12 @@ namespace Domacin
 				default: Motor.Ispisi("unknown command: " + d[0]); break;
 			}
 			return !Motor.Ugasen;
+		}
+		// an object by name or a screen point "X Y", from d[k] on
+		static Vector3 Mesto(string[] d, ref int k)
+		{
+			if (k + 1 < d.Length && Broj(d[k]) != null && Broj(d[k + 1]) != null) { k += 2; return new Vector3(Broj(d[k - 2]).Value, Broj(d[k - 1]).Value, 0); }
+			return Tacka(Nadji(d[k++]));
 		}
 		static float? Broj(string s) { float f; return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : (float?)null; }
 

@@ -119,15 +119,24 @@ namespace Domacin
 			km.SenkaAnim = Novi("Senka", cela).AddComponent<Animator>();
 			km.Muve = Novi("Muve", cela, false);
 			S<Muve>(km.Muve);
-			km.SlushanjeObjekat = Novi("Slushanje", macka, false);   // the listening object (slusanjeIsmaranje, out of the build until MicControlC)
+			km.SlushanjeObjekat = Novi("Slushanje", macka, false);   // the listening object: it listens, records and plays back, or nags
+			slusanjeIsmaranje sl = S<slusanjeIsmaranje>(km.SlushanjeObjekat);
+			MicControlC mic = S<MicControlC>(Novi("MicControl"));
+			mic.Slusanje = km.SlushanjeObjekat;
+			mic.Glas = Izvor(mic.gameObject);
+			sl.MikrofonSkripta = mic;
+			sl.MackaAnimator = mackaAnim;
+			sl.Muve = km.Muve;
+			sl.Udaranje = km.gameObject;
 			km.Leptir = g.Leptir = Novi("Leptir", macka, false);
 			km.OblacicGladnaMacka = g.OblacicGladnaMacka = Novi("OblacicGladnaMacka", cela, false);
 			L(62, g.OblacicGladnaMacka);
+			sl.OblacicGladnaMacka = km.OblacicGladnaMacka;
 			foreach (string e in new[] { "efekatPapricica", "PrdezEfekat", "BeloSve" }) Polja(km, e, Novi(e, macka, false));
 			km.MackaMat = Materijal("Macka");
 			km.DuzineAnimacije = new float[48];
 			for (int i = 0; i < 48; i++) km.DuzineAnimacije[i] = 2;
-			g.SpavanjeGame = Novi("ZZZ", macka, false);
+			g.SpavanjeGame = sl.SpavanjeZ = Novi("ZZZ", macka, false);
 			g.Poljubac = Novi("Poljubac", macka, false);
 			g.poklonKutija = Novi("PoklonKutija", cela, false);
 			g.naocare = Niz("Naocare", 10, macka, false, false);

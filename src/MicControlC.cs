@@ -3,6 +3,7 @@
  * Slusanje with ProverioSlushanje(true) once the level passes Prag, or (false) when nothing was
  * heard or there is no microphone. Snimaj then records until the player is quiet and plays the
  * recording back in the cat's raised voice, telling Slusanje how long it plays through Pushtam.
+ * All of it stops when Slusanje is switched off.
  */
 using UnityEngine;
 using System.Collections;
@@ -24,13 +25,20 @@ public class MicControlC : MonoBehaviour {
 
 	public void ProveriSlushanje(){
 		StopAllCoroutines();
-		if (Microphone.devices.Length == 0){
-			Slusanje.SendMessage("ProverioSlushanje", false);
-			return;
+		// with no microphone nothing is heard, and the answer comes when the time to listen is over
+		if (Microphone.devices.Length > 0){
+			uredjaj = Microphone.devices[0];
+			klip = Microphone.Start(uredjaj, false, (int)VremeSlusanja + MaxSnimanje, 44100);
 		}
-		uredjaj = Microphone.devices[0];
-		klip = Microphone.Start(uredjaj, false, (int)VremeSlusanja + MaxSnimanje, 44100);
 		StartCoroutine(Slushaj());
+	}
+
+	// the pet was interrupted (touched, another room): no answer, no recording, no voice
+	void Update(){
+		if (Slusanje.activeInHierarchy) return;
+		StopAllCoroutines();
+		if (Microphone.IsRecording(uredjaj)) Microphone.End(uredjaj);
+		if (Glas.isPlaying) Glas.Stop();
 	}
 
 	IEnumerator Slushaj(){

@@ -1,6 +1,6 @@
 // Stand-in for the microphone device (UnityEngine.Microphone): the host names a WAV file (16-bit PCM) as the
 // one device; recording fills the clip from that file as time passes, then silence. With no file named, there
-// is no device.
+// is no device. Starting and ending a recording print.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,9 +21,10 @@ namespace UnityEngine
 			float[] izvor = Citaj(Wav, frekvencija);
 			Array.Copy(izvor, c.Uzorci, Math.Min(izvor.Length, c.Uzorci.Length));
 			snima[uredjaj ?? ""] = new Snimanje { klip = c, pocetak = Time.realtimeSinceStartup, petlja = petlja };
+			Motor.Ispisi("microphone: on (" + uredjaj + ")");
 			return c;
 		}
-		public static void End(string uredjaj) { snima.Remove(uredjaj ?? ""); }
+		public static void End(string uredjaj) { if (snima.Remove(uredjaj ?? "")) Motor.Ispisi("microphone: off (" + uredjaj + ")"); }
 		public static bool IsRecording(string uredjaj) { return snima.ContainsKey(uredjaj ?? ""); }
 		// samples written so far; the rest of the clip still holds what is to come, which no caller reads ahead
 		public static int GetPosition(string uredjaj)
