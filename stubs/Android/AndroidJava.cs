@@ -31,7 +31,6 @@ namespace UnityEngine
 			string[] odgovor = Odgovor(metod);
 			if (odgovor != null) Odgovori(odgovor[0], odgovor[1]);
 		}
-		public T Call<T>(string metod, params object[] arg) { Call(metod, arg); return default(T); }
 
 		static string[] Odgovor(string metod)
 		{

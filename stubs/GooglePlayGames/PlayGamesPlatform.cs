@@ -11,7 +11,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser
 	{
 		bool authenticated { get; }
-		string userName { get; }
 		void Authenticate(Action<bool> gotovo);
 	}
 	public interface ISocialPlatform
@@ -19,8 +18,6 @@ namespace UnityEngine.SocialPlatforms
 		ILocalUser localUser { get; }
 		void ReportScore(long skor, string tabela, Action<bool> gotovo);
 		void ReportProgress(string dostignuce, double napredak, Action<bool> gotovo);
-		void ShowLeaderboardUI();
-		void ShowAchievementsUI();
 	}
 }
 
@@ -32,8 +29,6 @@ namespace UnityEngine
 		public static ILocalUser localUser { get { return Active.localUser; } }
 		public static void ReportScore(long skor, string tabela, Action<bool> gotovo) { Active.ReportScore(skor, tabela, gotovo); }
 		public static void ReportProgress(string dostignuce, double napredak, Action<bool> gotovo) { Active.ReportProgress(dostignuce, napredak, gotovo); }
-		public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
-		public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
 	}
 }
 
@@ -44,12 +39,10 @@ namespace GooglePlayGames
 		class Igrac : ILocalUser
 		{
 			public bool authenticated { get; set; }
-			public string userName { get { return authenticated ? "Player" : ""; } }
 			public void Authenticate(Action<bool> gotovo) { authenticated = true; Motor.Ispisi("play games: signed in"); gotovo(true); }
 		}
 		Igrac igrac = new Igrac();
 		public static bool DebugLogEnabled;
-		public static PlayGamesPlatform Instance { get { return Social.Active as PlayGamesPlatform; } }
 		public Dictionary<string, long> Rezultati = new Dictionary<string, long>();
 		public Dictionary<string, double> Dostignuca = new Dictionary<string, double>();
 
@@ -73,16 +66,11 @@ namespace GooglePlayGames
 			Motor.Ispisi("play games: achievement " + dostignuce + " " + napredak);
 			gotovo(true);
 		}
-		public void ShowLeaderboardUI() { Motor.Ispisi("play games: leaderboards"); }
 		public void ShowLeaderboardUI(string tabela) { Motor.Ispisi("play games: leaderboard " + tabela + (Rezultati.ContainsKey(tabela) ? " best " + Rezultati[tabela] : "")); }
-		public void ShowAchievementsUI() { Motor.Ispisi("play games: achievements"); }
 	}
 }
 
 namespace GooglePlayGames.BasicApi.Multiplayer
 {
-	public class Invitation
-	{
-		public string InvitationId { get; set; }
-	}
+	public class Invitation { }
 }

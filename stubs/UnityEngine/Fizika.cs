@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine's physics: box/sphere colliders as axis-aligned boxes, raycasts against the
+// Stand-in for the Unity engine's physics: colliders as axis-aligned boxes, raycasts against the
 // colliders of active objects, rigidbodies with gravity, velocity and forces, and the trigger and collision
 // messages (3D and 2D) between colliders that overlap. Overlaps give messages only; bodies do not push each other.
 // Particle collisions: a ParticleSystem whose Domet (a box of that size centred on its object) is set reaches, while
-// it plays (object active, Play() called or playOnAwake, emission on), every active non-trigger collider in the box:
+// it plays (object active, playOnAwake, emission on), every active non-trigger collider in the box:
 // each physics step OnParticleCollision(GameObject) goes to the system's object (with the collider's object) and to
 // the collider's object (with the system's object), as Unity sends it to both sides.
 using System;
@@ -24,37 +24,22 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material;
 		public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Abs(transform.lossyScale)); } }
 		internal static Vector3 Abs(Vector3 v) { return new Vector3(Mathf.Abs(v.x), Mathf.Abs(v.y), Mathf.Abs(v.z)); }
-		public Vector3 ClosestPointOnBounds(Vector3 p)
-		{
-			Bounds b = bounds;
-			return new Vector3(Mathf.Clamp(p.x, b.min.x, b.max.x), Mathf.Clamp(p.y, b.min.y, b.max.y), Mathf.Clamp(p.z, b.min.z, b.max.z));
-		}
 	}
-	public class PhysicMaterial : Object { }
 	public class BoxCollider : Collider
 	{
 		public Vector3 center = Vector3.zero, size = Vector3.one;
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(transform.lossyScale, size))); } }
 	}
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Abs(transform.lossyScale * radius * 2)); } }
-	}
-	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; }
-	public class MeshCollider : Collider { }
+	public class CapsuleCollider : Collider { }
 
 	public class Collider2D : Behaviour
 	{
@@ -69,20 +54,15 @@ namespace UnityEngine
 			get { Vector3 s = Collider.Abs(Vector3.Scale(transform.lossyScale, size)); s.z = 1e6f; return new Bounds(transform.TransformPoint(offset), s); }
 		}
 	}
-	public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-	public enum ForceMode2D { Force, Impulse }
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
+	public enum ForceMode { Force, Acceleration, Impulse }
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic, detectCollisions = true;
-		public RigidbodyConstraints constraints;
+		public Vector3 velocity;
+		public float mass = 1, drag;
+		public bool useGravity = true, isKinematic;
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 		public void AddForce(float x, float y, float z, ForceMode m) { AddForce(new Vector3(x, y, z), m); }
 		public void AddForce(Vector3 f, ForceMode m)
 		{
@@ -90,35 +70,20 @@ namespace UnityEngine
 			float dt = Time.fixedDeltaTime;
 			velocity += m == ForceMode.Force ? f * dt / mass : m == ForceMode.Acceleration ? f * dt : m == ForceMode.Impulse ? f / mass : f;
 		}
-		public void AddTorque(Vector3 t) { }
-		public void Sleep() { velocity = Vector3.zero; }
-		public void WakeUp() { }
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public void MovePosition(Vector3 p) { transform.position = p; }
 	}
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float gravityScale = 1, mass = 1;
+		public float gravityScale = 1;
 		public bool isKinematic;
-		public void AddForce(Vector2 f) { velocity = velocity + f * (Time.fixedDeltaTime / mass); }
-		public void AddForce(Vector2 f, ForceMode2D m) { velocity = velocity + (m == ForceMode2D.Impulse ? f * (1 / mass) : f * (Time.fixedDeltaTime / mass)); }
 	}
 
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
-	public class Collision2D
-	{
-		public Collider2D collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-	}
+	public class Collision2D { public Collider2D collider; }
 
 	public static class Physics
 	{
@@ -133,9 +98,6 @@ namespace UnityEngine
 			hit = sve[0];
 			return true;
 		}
-		public static bool Raycast(Vector3 o, Vector3 d, out RaycastHit hit, float max) { return Raycast(new Ray(o, d), out hit, max); }
-		public static bool Raycast(Vector3 o, Vector3 d, float max) { RaycastHit h; return Raycast(new Ray(o, d), out h, max); }
-		public static RaycastHit[] RaycastAll(Ray r) { return RaycastAll(r, float.PositiveInfinity, -1); }
 		public static RaycastHit[] RaycastAll(Ray r, float max, int maska = -1)
 		{
 			List<RaycastHit> pogoci = new List<RaycastHit>();
@@ -215,7 +177,7 @@ namespace UnityEngine
 		{
 			foreach (ParticleSystem ps in Object.FindObjectsOfType<ParticleSystem>())
 			{
-				if (ps.Domet == Vector3.zero || !(ps.Igra || ps.playOnAwake) || !ps.enableEmission || ps.emissionRate <= 0) continue;
+				if (ps.Domet == Vector3.zero || !ps.playOnAwake || !ps.enableEmission || ps.emissionRate <= 0) continue;
 				Bounds b = new Bounds(ps.transform.position, ps.Domet);
 				foreach (Collider c in Aktivni().Where(c => !c.isTrigger && c.bounds.Intersects(b)).ToArray())
 				{

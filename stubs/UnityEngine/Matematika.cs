@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's math types (Vector2/3, Quaternion, Color, Mathf, Random, Rect): only the members the game calls.
+// Stand-in for the Unity engine's math types (Vector2/3, Quaternion, Color, Mathf, Random): only the members the game calls.
 using System;
 
 namespace UnityEngine
@@ -11,20 +11,15 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public void Normalize() { this = normalized; }
 		public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; } }
-		public void Set(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
@@ -35,7 +30,6 @@ namespace UnityEngine
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
@@ -53,7 +47,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public static Vector2 one { get { return new Vector2(1, 1); } }
-		public static Vector2 up { get { return new Vector2(0, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -89,7 +82,6 @@ namespace UnityEngine
 			return Os(Vector3.up, y) * Os(Vector3.right, x) * Os(Vector3.forward, z);
 		}
 		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
-		public static Quaternion AngleAxis(float ugao, Vector3 os) { return Os(os.normalized, ugao); }
 		static Quaternion Os(Vector3 o, float ugao)
 		{
 			double r = ugao * Math.PI / 360.0; float s = (float)Math.Sin(r);
@@ -131,7 +123,6 @@ namespace UnityEngine
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
 		public static Color cyan { get { return new Color(0, 1, 1); } }
 		public static Color magenta { get { return new Color(1, 0, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 		public static Color Lerp(Color x, Color y, float t)
 		{
 			t = Mathf.Clamp01(t);
@@ -155,22 +146,10 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Rect
-	{
-		public float x, y, width, height;
-		public Rect(float x, float y, float w, float h) { this.x = x; this.y = y; width = w; height = h; }
-	}
-
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Infinity = float.PositiveInfinity;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int f) { return Math.Abs(f); }
 		public static float Clamp(float v, float a, float b) { return v < a ? a : v > b ? b : v; }
-		public static int Clamp(int v, int a, int b) { return v < a ? a : v > b ? b : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
@@ -179,19 +158,7 @@ namespace UnityEngine
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Pow(float a, float b) { return (float)Math.Pow(a, b); }
 		public static float Sqrt(float a) { return (float)Math.Sqrt(a); }
-		public static float Sin(float a) { return (float)Math.Sin(a); }
-		public static float Cos(float a) { return (float)Math.Cos(a); }
-		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Sign(float a) { return a >= 0 ? 1f : -1f; }
 		public static int RoundToInt(float a) { return (int)Math.Round(a, MidpointRounding.ToEven); }
-		public static float Round(float a) { return (float)Math.Round(a, MidpointRounding.ToEven); }
-		public static int FloorToInt(float a) { return (int)Math.Floor(a); }
-		public static int CeilToInt(float a) { return (int)Math.Ceiling(a); }
-		public static float Floor(float a) { return (float)Math.Floor(a); }
-		public static float Ceil(float a) { return (float)Math.Ceiling(a); }
-		public static float Repeat(float t, float l) { return Clamp(t - Floor(t / l) * l, 0f, l); }
-		public static float PingPong(float t, float l) { t = Repeat(t, l * 2f); return l - Abs(t - l); }
-		public static float MoveTowards(float a, float b, float d) { return Abs(b - a) <= d ? b : a + Sign(b - a) * d; }
 	}
 
 	public static class Random
@@ -201,6 +168,5 @@ namespace UnityEngine
 		public static void InitState(int seme) { Izvor = new System.Random(seme); }
 		public static int Range(int min, int max) { return max <= min ? min : Izvor.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)Izvor.NextDouble() * (max - min); }
-		public static float value { get { return (float)Izvor.NextDouble(); } }
 	}
 }

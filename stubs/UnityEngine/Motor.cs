@@ -171,7 +171,7 @@ namespace UnityEngine
 				if (k.gotova) continue;
 				if (krajFrejma != (k.telo.Current is WaitForEndOfFrame)) continue;
 				if (k.ceka != null && !k.ceka.gotova) continue;
-				if (k.budiU >= 0 && (k.realnoVreme ? Time.realtimeSinceStartup : Time.time) < k.budiU) continue;
+				if (k.budiU >= 0 && Time.time < k.budiU) continue;
 				Dalje(k);
 			}
 			mb.korutine.RemoveAll(k => k.gotova);
@@ -184,8 +184,7 @@ namespace UnityEngine
 			k.ceka = null; k.budiU = -1;
 			if (!ima) { k.gotova = true; return; }
 			object y = k.telo.Current;
-			if (y is WaitForSeconds) { k.budiU = Time.time + ((WaitForSeconds)y).sekunde; k.realnoVreme = false; }
-			else if (y is WaitForSecondsRealtime) { k.budiU = Time.realtimeSinceStartup + ((WaitForSecondsRealtime)y).sekunde; k.realnoVreme = true; }
+			if (y is WaitForSeconds) k.budiU = Time.time + ((WaitForSeconds)y).sekunde;
 			else if (y is Coroutine) k.ceka = (Coroutine)y;
 			else if (y is IEnumerator) k.ceka = PokreniKorutinu(k.vlasnik, (IEnumerator)y, null);
 			else if (y is AsyncOperation) { }
@@ -220,7 +219,7 @@ namespace UnityEngine
 		}
 
 		// Instantiate: copies the object tree; public and [SerializeField] fields are copied, references inside the copied tree point at the copies
-		internal static Object Kloniraj(Object original, Vector3? pos, Quaternion? rot, Transform roditelj)
+		internal static Object Kloniraj(Object original, Vector3? pos, Quaternion? rot)
 		{
 			GameObject izvor = original is Component ? ((Component)original).gameObject : (GameObject)original;
 			Dictionary<object, object> mapa = new Dictionary<object, object>();
@@ -228,7 +227,6 @@ namespace UnityEngine
 			GameObject kopija = KopirajStablo(izvor, mapa);
 			foreach (var p in mapa.Where(p => p.Key is Component && !(p.Key is Transform)).ToArray()) KopirajPolja(p.Key, p.Value, mapa);
 			kopija.name = izvor.name + "(Clone)";
-			if (roditelj != null) kopija.transform.SetParent(roditelj, false);
 			if (pos.HasValue) kopija.transform.position = pos.Value;
 			if (rot.HasValue) kopija.transform.rotation = rot.Value;
 			gradiSe = g;

@@ -13,7 +13,6 @@ namespace UnityEngine
 		string ime = "";
 		internal bool unisten;
 		public virtual string name { get { return ime; } set { ime = value; } }
-		public HideFlags hideFlags { get; set; }
 
 		public static bool operator ==(Object a, Object b)
 		{
@@ -22,11 +21,9 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && this == null); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
-		public int GetInstanceID() { return base.GetHashCode(); }
 
 		public static void Destroy(Object o) { Destroy(o, 0f); }
 		public static void Destroy(Object o, float t)
@@ -34,28 +31,21 @@ namespace UnityEngine
 			if (ReferenceEquals(o, null)) return;
 			Motor.ZakaziUnistenje(o, t);
 		}
-		public static void DestroyImmediate(Object o) { Motor.Unisti(o); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o is Component ? ((Component)o).gameObject : o as GameObject;
 			if (go != null) go.transform.root.gameObject.trajan = true;
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Motor.Kloniraj(original, null, null, null); }
-		public static Object Instantiate(Object original) { return Motor.Kloniraj(original, null, null, null); }
-		public static Object Instantiate(Object original, Vector3 pos, Quaternion rot) { return Motor.Kloniraj(original, pos, rot, null); }
-		public static T Instantiate<T>(T original, Vector3 pos, Quaternion rot) where T : Object { return (T)Motor.Kloniraj(original, pos, rot, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Motor.Kloniraj(original, null, null, parent); }
-		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Motor.Kloniraj(original, null, null); }
+		public static T Instantiate<T>(T original, Vector3 pos, Quaternion rot) where T : Object { return (T)Motor.Kloniraj(original, pos, rot); }
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			return Motor.Scena().Where(g => g.activeInHierarchy).SelectMany(g => g.komponente).OfType<T>().ToArray();
 		}
 	}
 
-	public enum HideFlags { None = 0, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-	public enum Space { World, Self }
+	public enum Space { Self = 1 }
 
 	public sealed class GameObject : Object
 	{
@@ -66,7 +56,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string ime)
 		{
 			name = ime;
@@ -75,7 +64,6 @@ namespace UnityEngine
 			komponente.Add(tr);
 			Motor.Registruj(this);
 		}
-		public GameObject(string ime, params Type[] tipovi) : this(ime) { foreach (Type t in tipovi) AddComponent(t); }
 
 		public Transform transform { get { return tr; } }
 		public GameObject gameObject { get { return this; } }
@@ -84,8 +72,6 @@ namespace UnityEngine
 		{
 			get { return !unisten && !prefab && aktivan && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-		public bool isStatic { get; set; }
 
 		public void SetActive(bool v)
 		{
@@ -94,8 +80,6 @@ namespace UnityEngine
 			aktivan = v;
 			if (bio != activeInHierarchy) Motor.PromenaAktivnosti(this, !bio);
 		}
-		public void SetActiveRecursively(bool v) { SetActive(v); foreach (Transform t in tr) t.gameObject.SetActiveRecursively(v); }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type t)
@@ -108,8 +92,6 @@ namespace UnityEngine
 			return c;
 		}
 		public T GetComponent<T>() { return komponente.Where(c => !c.unisten).OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type t) { return komponente.FirstOrDefault(c => !c.unisten && t.IsInstanceOfType(c)); }
-		public Component GetComponent(string t) { return komponente.FirstOrDefault(c => !c.unisten && c.GetType().Name == t); }
 		public T[] GetComponents<T>() { return komponente.Where(c => !c.unisten).OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -138,15 +120,6 @@ namespace UnityEngine
 			if (!primio && o == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + metod + " has no receiver! (" + name + ")");
 		}
-		public void BroadcastMessage(string metod, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver)
-		{
-			SendMessage(metod, v, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform t in tr) t.gameObject.BroadcastMessage(metod, v, SendMessageOptions.DontRequireReceiver);
-		}
-		public void SendMessageUpwards(string metod, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver)
-		{
-			for (Transform t = tr; t != null; t = t.parent) t.gameObject.SendMessage(metod, v, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public static GameObject Find(string ime)
 		{
@@ -167,28 +140,10 @@ namespace UnityEngine
 				if (g.name == ime && g.activeInHierarchy) return g;
 			return null;
 		}
-		public static GameObject FindWithTag(string t) { return FindGameObjectsWithTag(t).FirstOrDefault(); }
-		public static GameObject FindGameObjectWithTag(string t) { return FindWithTag(t); }
 		public static GameObject[] FindGameObjectsWithTag(string t)
 		{
 			return Motor.Scena().Where(g => g.tag == t && g.activeInHierarchy).ToArray();
 		}
-		public static GameObject CreatePrimitive(PrimitiveType t)
-		{
-			GameObject g = new GameObject(t.ToString());
-			g.AddComponent<MeshRenderer>();
-			g.AddComponent<BoxCollider>();
-			return g;
-		}
-
-		// Unity's old shortcut properties
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 	}
 
 	public class Component : Object
@@ -200,27 +155,8 @@ namespace UnityEngine
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return go.GetComponent(t); }
-		public Component GetComponent(string t) { return go.GetComponent(t); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool i) { return go.GetComponentsInChildren<T>(i); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public void SendMessage(string m) { go.SendMessage(m); }
 		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
-		public void SendMessage(string m, SendMessageOptions o) { go.SendMessage(m, o); }
-		public void SendMessage(string m, object v, SendMessageOptions o) { go.SendMessage(m, v, o); }
-		public void BroadcastMessage(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(m, v, o); }
-		public void SendMessageUpwards(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(m, v, o); }
-		public Renderer renderer { get { return go.renderer; } }
-		public Collider collider { get { return go.collider; } }
-		public Rigidbody rigidbody { get { return go.rigidbody; } }
-		public Animation animation { get { return go.animation; } }
-		public AudioSource audio { get { return go.audio; } }
-		public Camera camera { get { return go.camera; } }
-		public ParticleSystem particleSystem { get { return go.particleSystem; } }
 	}
 
 	public class Behaviour : Component
@@ -237,7 +173,6 @@ namespace UnityEngine
 					Motor.Ukljuci((MonoBehaviour)this, value);
 			}
 		}
-		public bool isActiveAndEnabled { get { return ukljucen && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine : YieldInstruction
@@ -248,7 +183,6 @@ namespace UnityEngine
 		internal bool gotova;
 		internal Coroutine ceka;
 		internal float budiU = -1;
-		internal bool realnoVreme;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -259,7 +193,6 @@ namespace UnityEngine
 		internal Dictionary<string, float> ponavljanja = new Dictionary<string, float>();
 		static Dictionary<string, MethodInfo> metode = new Dictionary<string, MethodInfo>();
 
-		public bool useGUILayout { get; set; }
 		public static void print(object o) { Debug.Log(o); }
 
 		internal MethodInfo Metod(string ime)
@@ -323,27 +256,13 @@ namespace UnityEngine
 	}
 
 	public class YieldInstruction { }
-	public class CustomYieldInstruction : YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction
 	{
 		internal float sekunde;
 		public WaitForSeconds(float s) { sekunde = s; }
 	}
-	public sealed class WaitForSecondsRealtime : YieldInstruction
-	{
-		internal float sekunde;
-		public WaitForSecondsRealtime(float s) { sekunde = s; }
-	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public class SerializeField : Attribute { }
-	public class HideInInspector : Attribute { }
-	public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-	public class ExecuteInEditMode : Attribute { }
 	public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-	public class TooltipAttribute : Attribute { public TooltipAttribute(string s) { } }
-	public class HeaderAttribute : Attribute { public HeaderAttribute(string s) { } }
-	public class ContextMenu : Attribute { public ContextMenu(string s) { } }
-	public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
 }

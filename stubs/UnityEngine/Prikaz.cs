@@ -6,62 +6,41 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Shader : Object
-	{
-		public static Shader Find(string ime) { return new Shader { name = ime }; }
-	}
-
 	public class Texture : Object
 	{
 		public int width { get; set; }
 		public int height { get; set; }
-		public FilterMode filterMode { get; set; }
-		public TextureWrapMode wrapMode { get; set; }
 	}
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
-	public enum TextureFormat { RGBA32 = 4, RGB24 = 3 }
 
 	// a blank placeholder for art: only its name (the Resources path) and size
 	public class Texture2D : Texture
 	{
 		public Texture2D(int w, int h) { width = w; height = h; }
-		public Texture2D(int w, int h, TextureFormat f, bool mip) : this(w, h) { }
-		public void ReadPixels(Rect r, int x, int y) { }
-		public void Apply() { }
-		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 
-	public class Sprite : Object { public Texture2D texture { get; set; } }
+	public class Sprite : Object { }
 
 	public class Material : Object
 	{
 		Dictionary<string, Texture> teksture = new Dictionary<string, Texture>();
-		Dictionary<string, Vector2> skale = new Dictionary<string, Vector2>(), pomaci = new Dictionary<string, Vector2>();
+		Dictionary<string, Vector2> skale = new Dictionary<string, Vector2>();
 		Dictionary<string, float> brojevi = new Dictionary<string, float>();
-		public Shader shader;
 		public Color color = Color.white;
-		public int renderQueue;
 		public Material() { }
-		public Material(Material m) { Kopiraj(m, this); }
-		public Material(Shader s) { shader = s; }
 		internal Material Kopija() { Material m = new Material(); Kopiraj(this, m); return m; }
 		static void Kopiraj(Material iz, Material u)
 		{
-			u.name = iz.name; u.shader = iz.shader; u.color = iz.color;
+			u.name = iz.name; u.color = iz.color;
 			u.teksture = new Dictionary<string, Texture>(iz.teksture);
-			u.skale = new Dictionary<string, Vector2>(iz.skale); u.pomaci = new Dictionary<string, Vector2>(iz.pomaci);
+			u.skale = new Dictionary<string, Vector2>(iz.skale);
 			u.brojevi = new Dictionary<string, float>(iz.brojevi);
 		}
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
 		public Texture GetTexture(string s) { Texture t; return teksture.TryGetValue(s, out t) ? t : null; }
 		public void SetTexture(string s, Texture t) { teksture[s] = t; }
 		public Vector2 GetTextureScale(string s) { Vector2 v; return skale.TryGetValue(s, out v) ? v : Vector2.one; }
 		public void SetTextureScale(string s, Vector2 v) { skale[s] = v; }
-		public Vector2 GetTextureOffset(string s) { Vector2 v; return pomaci.TryGetValue(s, out v) ? v : Vector2.zero; }
-		public void SetTextureOffset(string s, Vector2 v) { pomaci[s] = v; }
 		public void SetColor(string s, Color c) { if (s == "_Color") color = c; }
 		public Color GetColor(string s) { return color; }
 		public void SetFloat(string s, float f) { brojevi[s] = f; }
@@ -75,8 +54,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		public int sortingOrder;
 		public string sortingLayerName = "Default";
-		public int sortingLayerID;
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		// Unity gives this renderer its own copy of the shared material the first time .material is read
 		public Material material
 		{
@@ -84,8 +61,6 @@ namespace UnityEngine
 			set { materijali[0] = value; deljeni = false; }
 		}
 		public Material sharedMaterial { get { return materijali[0]; } set { materijali[0] = value; deljeni = true; } }
-		public Material[] materials { get { Material m = material; return materijali; } set { materijali = value; deljeni = false; } }
-		public Material[] sharedMaterials { get { return materijali; } set { materijali = value; deljeni = true; } }
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 		// OnBecameVisible / OnBecameInvisible once a frame: seen while enabled, active and inside an enabled camera's view
 		bool vidljiv;
@@ -102,26 +77,12 @@ namespace UnityEngine
 		}
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
-	public class SpriteRenderer : Renderer
-	{
-		public Color color = Color.white;
-		public Sprite sprite;
-		public bool flipX, flipY;
-	}
+	public class SpriteRenderer : Renderer { public Color color = Color.white; }
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] Tacke = new Vector3[2];
-		public bool useWorldSpace = true;
-		public int positionCount { get { return Tacke.Length; } set { System.Array.Resize(ref Tacke, value); } }
-		public void SetVertexCount(int n) { positionCount = n; }
 		public void SetPosition(int i, Vector3 p) { Tacke[i] = p; }
-		public void SetWidth(float a, float b) { }
-		public void SetColors(Color a, Color b) { }
-		public float startWidth, endWidth;
-		public Color startColor, endColor;
 	}
-	public class MeshFilter : Component { }
 
 	public struct Bounds
 	{
@@ -130,11 +91,6 @@ namespace UnityEngine
 		public Vector3 extents { get { return size * 0.5f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
-		public bool Contains(Vector3 p)
-		{
-			Vector3 a = min, b = max;
-			return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z;
-		}
 		public bool Intersects(Bounds o)
 		{
 			return min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z;
@@ -142,41 +98,25 @@ namespace UnityEngine
 	}
 
 	public class Font : Object { public Material material; }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum TextAlignment { Left, Center, Right }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
 	public class TextMesh : Component
 	{
 		public string text = "";
 		public Font font;
-		public Color color = Color.white;
-		public float characterSize = 1, lineSpacing = 1, offsetZ;
-		public int fontSize;
-		public TextAnchor anchor;
-		public TextAlignment alignment;
-		public FontStyle fontStyle;
-		public bool richText = true;
 	}
 
-	public class GradientColorKey { }
 	public class Gradient
 	{
 		public Color Boja = Color.white;
 		public Color Evaluate(float t) { return Boja; }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	// an orthographic camera looking down +z: screen pixels map to world x, y around its position
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
-		public float orthographicSize = 5, fieldOfView = 60, depth, nearClipPlane = 0.3f, farClipPlane = 1000, aspect = (float)Screen.width / Screen.height;
+		public float orthographicSize = 5, depth, aspect = (float)Screen.width / Screen.height;
 		public Color backgroundColor = Color.black;
-		public CameraClearFlags clearFlags = CameraClearFlags.SolidColor;
 		public int cullingMask = -1;
-		public Rect rect = new Rect(0, 0, 1, 1);
 		public static Camera main
 		{
 			get
@@ -197,15 +137,11 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			return new Vector3((w.x - c.x) / Jedinica + Screen.width / 2f, (w.y - c.y) / Jedinica + Screen.height / 2f, w.z - c.z);
 		}
-		public Vector3 WorldToViewportPoint(Vector3 w) { Vector3 s = WorldToScreenPoint(w); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z)); }
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			Vector3 o = ScreenToWorldPoint(new Vector3(p.x, p.y, 0));
 			return new Ray(o, Vector3.forward);
 		}
-		public void Render() { }
 		internal bool Vidi(Renderer r)
 		{
 			Bounds b = r.bounds;
@@ -214,8 +150,4 @@ namespace UnityEngine
 			return (cullingMask & (1 << r.gameObject.layer)) != 0 && b.max.x >= c.x - s && b.min.x <= c.x + s && b.max.y >= c.y - v && b.min.y <= c.y + v;
 		}
 	}
-
-	public class Light : Behaviour { public float intensity = 1; public Color color = Color.white; }
-
-	public static class RenderSettings { public static Color ambientLight = Color.white; }
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
 		public static float timeScale = 1f, fixedDeltaTime = 0.02f;
 		public static int frameCount;
 		internal static float fiksno;
-		public static float fixedTime { get { return time; } }
-		public static float unscaledTime { get { return realtimeSinceStartup; } }
 		internal static void Resetuj() { time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = timeSinceLevelLoad = fiksno = 0; timeScale = 1; frameCount = 0; }
 	}
 
@@ -36,26 +34,23 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration = new Vector3(0, 0, -1);
-		public static bool multiTouchEnabled = true;
 		public static List<Touch> Dodiri = new List<Touch>();
 		static HashSet<int> dole = new HashSet<int>(), gore = new HashSet<int>(), drzi = new HashSet<int>();
-		static HashSet<KeyCode> tasterDole = new HashSet<KeyCode>(), tasterGore = new HashSet<KeyCode>(), tasterDrzi = new HashSet<KeyCode>();
+		static HashSet<KeyCode> tasterDole = new HashSet<KeyCode>(), tasterGore = new HashSet<KeyCode>();
 
 		public static void Pritisni(int dugme) { dole.Add(dugme); drzi.Add(dugme); }
 		public static void Pusti(int dugme) { gore.Add(dugme); drzi.Remove(dugme); }
-		public static void PritisniTaster(KeyCode k) { tasterDole.Add(k); tasterDrzi.Add(k); }
-		public static void PustiTaster(KeyCode k) { tasterGore.Add(k); tasterDrzi.Remove(k); }
+		public static void PritisniTaster(KeyCode k) { tasterDole.Add(k); }
+		public static void PustiTaster(KeyCode k) { tasterGore.Add(k); }
 
 		public static bool GetMouseButtonDown(int b) { return dole.Contains(b); }
 		public static bool GetMouseButtonUp(int b) { return gore.Contains(b); }
 		public static bool GetMouseButton(int b) { return drzi.Contains(b); }
 		public static bool GetKeyDown(KeyCode k) { return tasterDole.Contains(k); }
 		public static bool GetKeyUp(KeyCode k) { return tasterGore.Contains(k); }
-		public static bool GetKey(KeyCode k) { return tasterDrzi.Contains(k); }
 		public static int touchCount { get { return Dodiri.Count; } }
 		public static Touch GetTouch(int i) { return Dodiri[i]; }
 		public static Touch[] touches { get { return Dodiri.ToArray(); } }
-		public static bool anyKeyDown { get { return tasterDole.Count > 0 || dole.Count > 0; } }
 
 		internal static void KrajFrejma()
 		{
@@ -63,7 +58,7 @@ namespace UnityEngine
 			Dodiri.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 			for (int i = 0; i < Dodiri.Count; i++) { Touch t = Dodiri[i]; t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; Dodiri[i] = t; }
 		}
-		internal static void Resetuj() { KrajFrejma(); drzi.Clear(); tasterDrzi.Clear(); Dodiri.Clear(); mousePosition = Vector3.zero; acceleration = new Vector3(0, 0, -1); }
+		internal static void Resetuj() { KrajFrejma(); drzi.Clear(); Dodiri.Clear(); mousePosition = Vector3.zero; acceleration = new Vector3(0, 0, -1); }
 	}
 
 	// saved to the file PlayerPrefs.Putanja names (a host setting); with none, kept in memory only
@@ -111,18 +106,16 @@ namespace UnityEngine
 		public static string GetString(string k, string d) { object v; return V.TryGetValue(k, out v) && v is string ? (string)v : d; }
 		public static bool HasKey(string k) { return V.ContainsKey(k); }
 		public static void DeleteKey(string k) { V.Remove(k); Save(); }
-		public static void DeleteAll() { V.Clear(); Save(); }
 	}
 
 	public class TextAsset : Object
 	{
 		string tekst;
 		public TextAsset(string t) { tekst = t; }
-		public string text { get { return tekst; } }
 		public override string ToString() { return tekst; }
 	}
 
-	public class AsyncOperation : YieldInstruction { public bool isDone { get { return true; } } }
+	public class AsyncOperation : YieldInstruction { }
 
 	// reads the data files of src/Resources (copied beside the build); art that is not there is a blank texture named by its path
 	public static class Resources
@@ -138,12 +131,11 @@ namespace UnityEngine
 			}
 			return new Texture2D(2, 2) { name = putanja };
 		}
-		public static T Load<T>(string putanja) where T : Object { return Load(putanja) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
-	public enum RuntimePlatform { Android = 11, IPhonePlayer = 8, WindowsEditor = 7 }
-	public enum ScreenOrientation { Portrait = 1, LandscapeLeft = 3, AutoRotation = 5 }
+	public enum RuntimePlatform { Android = 11, IPhonePlayer = 8 }
+	public enum ScreenOrientation { Portrait = 1 }
 	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static class Application
@@ -151,14 +143,11 @@ namespace UnityEngine
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static int targetFrameRate = -1;
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
-		public static string persistentDataPath { get { return Path.GetTempPath(); } }
-		public static bool isPlaying { get { return true; } }
 		public static int loadedLevel { get { return Motor.TrenutnaScena; } }
 		public static string loadedLevelName { get { return Motor.ImeScene(Motor.TrenutnaScena); } }
 		public static void LoadLevel(int i) { Motor.UcitajScenu(i); }
 		public static void LoadLevel(string ime) { Motor.UcitajScenu(ime); }
 		public static void Quit() { Motor.Ispisi("[Application.Quit]"); Motor.Ugasen = true; }
-		public static void OpenURL(string url) { Motor.Ispisi("[OpenURL " + url + "]"); }
 		public static void CaptureScreenshot(string ime, int uvecanje) { CaptureScreenshot(ime); }
 		public static void CaptureScreenshot(string ime) { Motor.Ispisi("[screenshot " + ime + "]"); }
 	}
@@ -168,26 +157,20 @@ namespace UnityEngine
 		public static int width = 480, height = 800;
 		public static ScreenOrientation orientation = ScreenOrientation.Portrait;
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
-		public static float dpi = 160;
 	}
 
 	public static class Debug
 	{
 		public static void Log(object o) { Motor.Ispisi("Log: " + o); }
-		public static void LogWarning(object o) { Motor.Ispisi("Warning: " + o); }
 		public static void LogError(object o) { Motor.Ispisi("Error: " + o); }
-		public static void DrawRay(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
 	}
 
 	public class MissingReferenceException : Exception { }
-	public class UnityException : Exception { }
 
 	public static class Handheld { public static void Vibrate() { Motor.Ispisi("[vibrate]"); } }
 	public static class SystemInfo
 	{
 		public static bool supportsVibration = true;
-		public static string deviceUniqueIdentifier = "host";
 	}
 }
 
@@ -196,12 +179,10 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public int buildIndex { get { return Motor.TrenutnaScena; } }
-		public string name { get { return Motor.ImeScene(Motor.TrenutnaScena); } }
 	}
 	public static class SceneManager
 	{
 		public static void LoadScene(int i) { Motor.UcitajScenu(i); }
-		public static void LoadScene(string ime) { Motor.UcitajScenu(ime); }
 		public static Scene GetActiveScene() { return new Scene(); }
 	}
 }

@@ -11,10 +11,8 @@ namespace UnityEngine
 		public Vector3 localPosition = Vector3.zero;
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
-		public bool hasChanged { get; set; }
 
 		public Transform parent { get { return roditelj; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool zadrziSvet)
 		{
 			Vector3 pos = position; Quaternion rot = rotation; Vector3 sk = lossyScale;
@@ -42,12 +40,6 @@ namespace UnityEngine
 			foreach (Transform t in deca) if (t.name == ime) return t;
 			return null;
 		}
-		public Transform FindChild(string ime) { return Find(ime); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.roditelj) if (t == p) return true; return false; }
-		public int GetSiblingIndex() { return roditelj == null ? 0 : roditelj.deca.IndexOf(this); }
-		public void SetAsLastSibling() { if (roditelj != null) { roditelj.deca.Remove(this); roditelj.deca.Add(this); } }
-		public void SetAsFirstSibling() { if (roditelj != null) { roditelj.deca.Remove(this); roditelj.deca.Insert(0, this); } }
-		public void DetachChildren() { foreach (Transform t in deca.ToArray()) t.SetParent(null); }
 
 		public Vector3 position
 		{
@@ -61,42 +53,17 @@ namespace UnityEngine
 		}
 		public Vector3 lossyScale { get { return roditelj == null ? localScale : Vector3.Scale(roditelj.lossyScale, localScale); } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return Vector3.Scale(Inverz(lossyScale), Quaternion.Inverse(rotation) * (p - position)); }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-		public void Translate(Vector3 d) { Translate(d, Space.Self); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 		public void Translate(Vector3 d, Space s) { position += s == Space.Self ? rotation * d : d; }
-		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
-		public void Translate(Vector3 d, Transform u) { position += u == null ? d : u.rotation * d; }
-		public void Rotate(Vector3 e) { Rotate(e, Space.Self); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
 		public void Rotate(Vector3 e, Space s)
 		{
 			if (s == Space.Self) localRotation = localRotation * Quaternion.Euler(e);
 			else rotation = Quaternion.Euler(e) * rotation;
 		}
-		public void Rotate(float x, float y, float z, Space s) { Rotate(new Vector3(x, y, z), s); }
-		public void Rotate(Vector3 os, float ugao) { localRotation = localRotation * Quaternion.AngleAxis(ugao, os); }
-		public void RotateAround(Vector3 tacka, Vector3 os, float ugao)
-		{
-			Quaternion q = Quaternion.AngleAxis(ugao, os);
-			position = tacka + q * (position - tacka);
-			rotation = q * rotation;
-		}
-		public void LookAt(Vector3 cilj)
-		{
-			Vector3 d = (cilj - position).normalized;
-			if (d == Vector3.zero) return;
-			float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, pitch = -Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
-			rotation = Quaternion.Euler(pitch, yaw, 0);
-		}
-		public void LookAt(Transform t) { LookAt(t.position); }
 	}
 }

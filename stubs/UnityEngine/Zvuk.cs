@@ -34,7 +34,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1, time;
-		public bool loop, mute, playOnAwake = true;
+		public bool loop, mute;
 		bool igra;
 		static List<AudioSource> sve = new List<AudioSource>();
 		public static bool Tiho;
@@ -47,12 +47,8 @@ namespace UnityEngine
 			if (!sve.Contains(this)) sve.Add(this);
 			if (!Tiho) Motor.Ispisi("sound: " + clip.name + " (" + name + (pitch != 1 ? ", pitch " + pitch : "") + ")");
 		}
-		public void PlayDelayed(float t) { Play(); }
-		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
-		public void PlayOneShot(AudioClip c, float v) { if (c != null && !Tiho) Motor.Ispisi("sound: " + c.name + " (" + name + ")"); }
 		public void Stop() { igra = false; time = 0; }
 		public void Pause() { igra = false; }
-		public void UnPause() { if (clip != null) igra = true; }
 
 		internal static void KorakSvih(float dt)
 		{
@@ -67,14 +63,13 @@ namespace UnityEngine
 		public static IEnumerable<AudioSource> Sviraju() { sve.RemoveAll(a => a.unisten); return sve.Where(a => a.igra && !a.mute && a.gameObject.activeInHierarchy); }
 	}
 
-	public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
+	public enum FFTWindow { BlackmanHarris = 5 }
 
 	public class AudioListener : Behaviour
 	{
 		static float jacina = 1;
 		// the player hears the change: printed when it changes
 		public static float volume { get { return jacina; } set { if (value != jacina) Motor.Ispisi("sound volume: " + value); jacina = value; } }
-		public static bool pause;
 
 		// the magnitude spectrum of what plays now (sources whose clips carry samples), over 2 x n samples
 		public static void GetSpectrumData(float[] spektar, int kanal, FFTWindow prozor)
