@@ -14,7 +14,6 @@ namespace Game.Tests
 			if (!prviPut) PlayerPrefs.SetString("MasterPrvi", "aa");
 			PlayerPrefs.SetInt("challenge", 1);
 			PlayerPrefs.SetInt("boja1", 1); PlayerPrefs.SetInt("boja2", 1); PlayerPrefs.SetInt("boja3", 2); PlayerPrefs.SetInt("boja4", 3);
-			PocetniMastermind.IzMastermind = false;
 			OtvoriIzListe(7);
 			Igra.Cekaj(0.1f);
 		}

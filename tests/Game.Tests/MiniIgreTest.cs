@@ -66,7 +66,6 @@ namespace Game.Tests
 		[Fact]
 		public void WatchOutHintsThenJumpsScoreAndChangeTheColoursAndAHitEnds()
 		{
-			KrajIgrice.BrojSmrti = 1;
 			Otvori(4);
 			for (int i = 0; i < 4; i++) Igra.Tapni(Desno);
 			Assert.True(PlayerPrefs.HasKey("tutWatch"));
@@ -112,7 +111,6 @@ namespace Game.Tests
 		[Fact]
 		public void EndScreenShowsTheLeaderboardRestartsAndQuitsWithAnAdEveryThirdFlappyEnd()
 		{
-			KrajIgrice.BrojSmrti = 1;
 			Otvori(2);
 			Komande("tap 240 400", "wait 2");
 			Komande("tap LeaderBoardSve", "wait 2");
