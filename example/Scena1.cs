@@ -90,9 +90,9 @@ namespace Domacin
 			L(15, g.rukaPokazivac[2]);
 			L(16, g.SobeTutorijali[1]);
 			L(18, g.SobeTutorijali[1], "Tutorijal1Savet");
-			L(19, g.SobeTutorijali[2]);
+			L(19, g.SobeTutorijali[3]);
 			L(54, g.SobeTutorijali[4]);
-			L(17, g.SobeTutorijali[6]);
+			L(17, g.SobeTutorijali[2]);
 			L(20, g.SobeTutorijali[8]);
 		}
 

@@ -66,11 +66,11 @@ namespace Game.Tests
 			Nadji(hrana);
 			Assert.Null(GameObject.Find("DugmeKupatilo"));
 			Komande("drag " + hrana + " UstaTacka", "wait 4");
-			Nadji("Tutorijal2");
+			Assert.Equal("I'm dirty! Tap the bathroom.", T("Tutorijal2Tekst"));
 			Nadji("Ruka0");
 			Komande("tap DugmeKupatilo", "wait 1");
 			Assert.Equal("Kupatilo", Soba());
-			Nadji("Tutorijal3");
+			Assert.Equal("Scrub me with the sponge, then rinse me in the shower!", T("Tutorijal3Tekst"));
 			Komande("tap DugmmeSkip", "wait 2");
 			Assert.Equal(new[] { "85%", "25%", "40%", "45%", "65%" }, Metri());
 			Assert.True(PlayerPrefs.HasKey("tutorijal"));
