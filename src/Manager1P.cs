@@ -56,10 +56,8 @@ public class Manager1P : MonoBehaviour
                 brojPobedaX++;
                 break;
         }
-        Rezultati[0].text = brojPobedaX.ToString();
-        Rezultati[1].text = brojPobedaO.ToString();
-        Rezultati[2].text = brojNereseno.ToString();
         SacuvajStatistiku();
+        UcitajStatistiku();
         Tabla.Poruka.SetActive(true);
         yield return new WaitForSeconds(t);
         Tabla.Poruka.SetActive(false);
