@@ -159,9 +159,10 @@ namespace Domacin
 			Motor.Ispisi("== scene " + Motor.TrenutnaScena + " " + Motor.ImeScene(Motor.TrenutnaScena) + " ==");
 			foreach (TextMesh t in UnityEngine.Object.FindObjectsOfType<TextMesh>().Where(t => t.text != ""))
 				Motor.Ispisi("  " + t.name + ": \"" + t.text.Replace("\n", "\\n") + "\"");
-			// the surfaces: a renderer's texture and its tiling
-			string[] izgled = UnityEngine.Object.FindObjectsOfType<Renderer>().Select(r => r.sharedMaterial).Where(m => m != null && m.mainTexture != null)
-				.Select(m => m.name + "=" + m.mainTexture.name + (m.mainTextureScale.x == 1 && m.mainTextureScale.y == 1 ? "" : FormattableString.Invariant($" {m.mainTextureScale.x}x{m.mainTextureScale.y}"))).ToArray();
+			// the surfaces: a renderer's texture and its tiling, its colour where it is not white
+			string[] izgled = UnityEngine.Object.FindObjectsOfType<Renderer>().Select(r => r.sharedMaterial).Where(m => m != null && (m.mainTexture != null || m.color != Color.white))
+				.Select(m => m.name + (m.mainTexture == null ? "" : "=" + m.mainTexture.name) + (m.mainTextureScale.x == 1 && m.mainTextureScale.y == 1 ? "" : FormattableString.Invariant($" {m.mainTextureScale.x}x{m.mainTextureScale.y}"))
+					+ (m.color == Color.white ? "" : " " + m.color)).ToArray();
 			if (izgled.Length > 0) Motor.Ispisi("  looks: " + string.Join(", ", izgled));
 			Motor.Ispisi("  buttons: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled).Select(c => c.name)));
 		}

@@ -39,7 +39,7 @@ namespace Domacin
 			g = Jedan(S<glavniEkran>(Novi("Glavni")));
 			km = Jedan(S<KontrolaMacke>(Novi("KontrolaMacke")));
 			kontrolaEkrana ekrani = S<kontrolaEkrana>(Novi("KontrolaEkrana"), "ekrani", 12);
-			LevelKontroler level = S<LevelKontroler>(Novi("LevelKontroler"), "Dobici", 2, "Boje", 10, "OdnosXZidovi", 20);
+			LevelKontroler level = S<LevelKontroler>(Novi("LevelKontroler"));
 			GameObject jezik = Novi("Jezik");
 			Jedan(S<xmlParser>(jezik)).Tekstovi = T;
 			S<PromenaJezika>(jezik);
@@ -117,9 +117,9 @@ namespace Domacin
 			g.MackaCela = macka.transform;
 			km.MackaAnim = g.MackaAnim = mackaAnim;
 			km.SenkaAnim = Novi("Senka", cela).AddComponent<Animator>();
-			km.Muve = Novi("Muve", cela, false);
+			km.Muve = Slika(Novi("Muve", cela, false));
 			S<Muve>(km.Muve);
-			km.SlushanjeObjekat = Novi("Slushanje", macka, false);   // the listening object: it listens, records and plays back, or nags
+			km.SlushanjeObjekat = Slika(Novi("Slushanje", macka, false));   // the listening object: it listens, records and plays back, or nags
 			slusanjeIsmaranje sl = S<slusanjeIsmaranje>(km.SlushanjeObjekat);
 			MicControlC mic = S<MicControlC>(Novi("MicControl"));
 			mic.Slusanje = km.SlushanjeObjekat;
@@ -132,11 +132,12 @@ namespace Domacin
 			km.OblacicGladnaMacka = g.OblacicGladnaMacka = Novi("OblacicGladnaMacka", cela, false);
 			L(62, g.OblacicGladnaMacka);
 			sl.OblacicGladnaMacka = km.OblacicGladnaMacka;
-			foreach (string e in new[] { "efekatPapricica", "PrdezEfekat", "BeloSve" }) Polja(km, e, Novi(e, macka, false));
+			foreach (string e in new[] { "efekatPapricica", "PrdezEfekat", "BeloSve" }) Polja(km, e, Slika(Novi(e, macka, false)));
 			km.MackaMat = Materijal("Macka");
+			Novi("MackaTelo", macka).AddComponent<MeshRenderer>().sharedMaterial = km.MackaMat;
 			km.DuzineAnimacije = new float[48];
 			for (int i = 0; i < 48; i++) km.DuzineAnimacije[i] = 2;
-			g.SpavanjeGame = sl.SpavanjeZ = Novi("ZZZ", macka, false);
+			g.SpavanjeGame = sl.SpavanjeZ = Slika(Novi("ZZZ", macka, false));
 			g.Poljubac = Novi("Poljubac", macka, false);
 			g.poklonKutija = Novi("PoklonKutija", cela, false);
 			g.naocare = Niz("Naocare", 10, macka, false, false);
@@ -249,11 +250,13 @@ namespace Domacin
 			L(82, novi, "Tekst");
 			L(109, novi, "Otkljucano");
 			level.LevelCongradTxt = Tekst("LevelCongradTxt", novi);
+			level.Dobici = new Material[2];   // the two things the level unlocks, as pictures
+			for (int i = 0; i < 2; i++) Novi("Dobitak" + i, novi).AddComponent<MeshRenderer>().sharedMaterial = level.Dobici[i] = Materijal("Dobitak" + i);
 			D("CloseBtn", novi);
 			level.NoviLevelEkran = Ispred(novi, -4);
 
 			Garderoba();
-			Uredjenje();
+			Uredjenje(level);
 
 			GameObject mini = Novi("MiniGames", null, false);
 			miniGamesEkran me = S<miniGamesEkran>(mini);

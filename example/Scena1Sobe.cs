@@ -33,7 +33,7 @@ namespace Domacin
 			poz[1] = Novi("SpavanjeRoom", null, false);
 			S<spavacaSoba>(poz[1]).spavanjeEfekat = g.SpavanjeGame;
 			Na("Krevet", poz[1], -1.4f, 1.7f, -1);
-			g.ZatamniSpavanje = Novi("ZatamniSpavanje", poz[1], false);
+			g.ZatamniSpavanje = Slika(Novi("ZatamniSpavanje", poz[1], false));
 			g.SvetloEfekat = Novi("SvetloEfekat", poz[1]);
 			ekr[1] = Novi("SpavacaSobaDugmici", null, false);
 			GameObject lampa = D("DuggmeSpavanje", ekr[1]);
@@ -190,13 +190,18 @@ namespace Domacin
 		}
 
 		// rooms 9-12, decorating: each screen hides the pet (CeloKuche) and the main buttons while it is open
-		static void Uredjenje()
+		// the new level's wall prize is tiled as the living room's walls, its door prize coloured as the bathroom's doors
+		static void Uredjenje(LevelKontroler level)
 		{
 			DressSoba1 soba = Jedan(Uredi<DressSoba1>("DressSoba1", 9, 95, 99, 84, new[] { "ZidDuggme", "PodDuggme", "TepihDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10));
 			soba.ZidMat = zidSobe;
 			soba.PodMat = podSobe;
 			Povrsine(soba, 0, 9);
-			Povrsine(Uredi<DressUpKupatila>("DressUpKupatila", 10, 97, 101, 86, new[] { "ZidDuggme", "PodDuggme", "VrataDuggme", "TepihDuggme" }, "Boje", 10, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10), 4, 10);
+			level.OdnosXZidovi = Array.ConvertAll(soba.TilingXZid, x => (float)x);
+			DressUpKupatila kupatilo = Uredi<DressUpKupatila>("DressUpKupatila", 10, 97, 101, 86, new[] { "ZidDuggme", "PodDuggme", "VrataDuggme", "TepihDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10);
+			// the doors' colours the scene holds (picked here)
+			level.Boje = kupatilo.Boje = new Color32[] { Color.white, Color.red, Color.green, Color.blue, Color.yellow, Color.cyan, Color.magenta, new Color(1, 0.5f, 0), new Color(0.6f, 0.4f, 0.2f), Color.black };
+			Povrsine(kupatilo, 4, 10);
 			Povrsine(Uredi<DressUpKuhinja>("DressUpKuhinja", 11, 96, 100, 85, new[] { "ZidDuggme", "StoDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXSto", 16, "TilingYSto", 16), 3, 11);
 			Povrsine(Uredi<DressUpSpavaca>("DressUpSpavaca", 12, 98, 102, 87, new[] { "ZidDuggme", "StoDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPosteljina", 14, "TilingYPosteljina", 14), 1, 12);
 		}
