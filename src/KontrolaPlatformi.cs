@@ -31,7 +31,7 @@ public class KontrolaPlatformi : MonoBehaviour {
 		for(int i = 0; i < CekaSledeca.Count; i++){	//Lanac koji je kuce preskocilo (feder, raketa...) ne ceka skok
 			if(CekaSledeca[i] && LanacPozicije[i].y < Visina + 5f){
 				CekaSledeca[i] = false;
-				if(LanacPozicije[i + 1].y > Visina + 1f)	//Ispod ekrana ne treba
+				if(LanacPozicije[i + 1].y > Camera.main.ScreenToWorldPoint(Vector3.zero).y + 2f)	//Ispod ekrana ne treba (kamera ce u ovom frejmu jos da se pomeri gore)
 					PostaviKariku(i + 1);
 			}
 		}
