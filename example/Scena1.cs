@@ -36,6 +36,9 @@ namespace Domacin
 			for (int i = 0; i < 49; i++) zvuci.Zvuci[i] = Izvor(zv, "zvuk" + i);
 			foreach (int i in new[] { 6, 10, 12, 14, 15, 19 }) zvuci.Zvuci[i].loop = true;
 
+			// the buttons (KontrolaEnergija) come before Glavni: on Escape the quit guard reads a screen's flag before glavniEkran closes the screen.
+			// They wake off: the dress-up screens, open at load, switch them off as they open and on as they close (in their Start)
+			GameObject dugmici = Novi("Dugmici", null, false);
 			g = Jedan(S<glavniEkran>(Novi("Glavni")));
 			km = Jedan(S<KontrolaMacke>(Novi("KontrolaMacke")));
 			kontrolaEkrana ekrani = S<kontrolaEkrana>(Novi("KontrolaEkrana"), "ekrani", 12);
@@ -43,7 +46,6 @@ namespace Domacin
 			GameObject jezik = Novi("Jezik");
 			Jedan(S<xmlParser>(jezik)).Tekstovi = T;
 			S<PromenaJezika>(jezik);
-			GameObject dugmici = Novi("Dugmici");
 			KontrolaEnergija energija = Jedan(S<KontrolaEnergija>(dugmici, "ikoniceSpavaca", 2, "ikoniceSobaZaIgru", 2, "ikoniceDressUpSoba", 2, "ikoniceKuhinja", 2, "ikoniceKupatilo", 2));
 			// the meters' pace: a meter falls by one every so many seconds, and rises while eating, washing or sleeping
 			energija.StepenSmanjivanjaEnergije = 60;
@@ -63,10 +65,11 @@ namespace Domacin
 			foreach (var s in skripte) { Spoji(s.Key); Popuni(s.Key, s.Value); }
 		}
 
-		// the main buttons along the screen's edges (glavniEkran.PodesiDugmice sets their x): below the tap grid
+		// the main buttons along the screen's edges (glavniEkran.PodesiDugmice sets their x): below the tap grid; the wardrobe,
+		// decorating and piano switch them all off (DugmiciGlavni), KontrolaEnergija with them
 		static void Dugmici(GameObject dugmici)
 		{
-			dugmiciGlavni = Novi("DugmiciGlavni", dugmici);
+			dugmiciGlavni = dugmici;
 			g.DugmiciDole = Red(new[] { "DugmeSobaIgra", "DugmeKuhinja", "DugmeKupatilo", "DugmeSpavacaSoba", "DugmeDressUp" }, -2.4f, -5.3f, 1.2f, 0);
 			g.DugmiciDoleIznad = Niz("DugmeIznad", 5, dugmiciGlavni);
 			g.DugmiciLevo = Red(new[] { "PlayMusicDugme", "PoljubacDugme", "PoklonDugme", "KlupkoDugme", "IgraDugme", null, null, "MoreGamesDugme" }, -2.4f, -6f, 0, -0.7f);

@@ -16,6 +16,7 @@ namespace Domacin
 			telo.size = new Vector3(0.6f, 0.5f, 1);
 			Skripta<kameraPomeraj>(kamera.gameObject).igrac = ptica.transform;
 
+			GameObject kontrola = Novi("Kontrola");   // before the pause screen: Escape there resumes, and Kontrola sees it open
 			MiniIgre mi = MiniIgre.Gradi(0, kamera.gameObject);
 			GameObject objasnjenje = Novi("Objashnjenje", kamera.gameObject);
 			GameObject voda = Novi("Voda", kamera.gameObject);
@@ -41,7 +42,6 @@ namespace Domacin
 				Skripta<CollTrigger>(prolaz).Dete = bombone[i];
 			}
 
-			GameObject kontrola = Novi("Kontrola");
 			Kontrola k = Skripta<Kontrola>(kontrola);
 			k.voda = voda;
 			k.KlikZvuk = Izvor(kontrola, "klik");

@@ -10,6 +10,7 @@ namespace Domacin
 		public static void Gradi()
 		{
 			Kamera("Main Camera", "MainCamera");
+			GameObject kontrola = Novi("Kontrola", null, false);   // before the pause screen: Escape there resumes, and KontrolaVocke sees it open
 			MiniIgre mi = MiniIgre.Gradi(1);
 			TextMesh promasaji = Tekst("PromashajiText", mi.Hud);
 
@@ -19,7 +20,6 @@ namespace Domacin
 			for (int i = 0; i < 12; i++) Vocka("Vocka" + i, ok);
 			for (int i = 0; i < 8; i++) Vocka("Pokvarena" + i, pokvarene);
 
-			GameObject kontrola = Novi("Kontrola", null, false);
 			GameObject majmun = Novi("Majmun");
 			majmun.transform.position = new Vector3(0, -3.6f, 0);
 			MiniIgre.Okidac(majmun, 1, 0.6f);

@@ -252,7 +252,6 @@ public class KontrolaEnergija : MonoBehaviour {
 					Application.Quit();
 				}else if(KontrolaMacke.AktivanSettingsEkran){
 					Debug.Log("aktivan je settings");
-					KontrolaMacke.AktivanSettingsEkran = false;
 				}else if(TryEkran.TryAktivan){
 					Debug.Log("aktivan je try");
 					TryEkran.TryAktivan = false;

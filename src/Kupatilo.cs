@@ -72,6 +72,7 @@ public class Kupatilo : MonoBehaviour {
 		GameObject.Find("KontrolaMacke").SendMessage("ProbajPishanje");
 
 		KontrolaMacke.DaLiJeUKupatilo=true;
+		if(GameObject.Find("Dugmici")!=null)	//Escape iz uredjivanja kupatila pali kupatilo pre dugmica; KontrolaEnergija to racuna i u svom OnEnable
 		GameObject.Find("Dugmici").SendMessage("IzracnajEnergijuKupatila");
 	}
 	

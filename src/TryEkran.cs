@@ -1,5 +1,5 @@
 /*
- * Sets the static TryAktivan flag when enabled; disabling does not clear it.
+ * Sets the static TryAktivan flag when enabled; disabling clears it.
  */
 using UnityEngine; 
  
@@ -13,7 +13,7 @@ public class TryEkran : MonoBehaviour {
 	}
 
 	void OnDisable(){
-
+		TryAktivan = false;
 	}
 
 }

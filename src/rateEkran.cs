@@ -28,6 +28,7 @@ public class rateEkran : MonoBehaviour {
         {
 
             GameObject.Find("KontrolaEkrana").SendMessage("UpaliEkran", 5);
+            this.gameObject.SetActive(false);
         }
 
         if (Input.GetMouseButtonDown(0))

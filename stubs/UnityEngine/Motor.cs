@@ -122,7 +122,8 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in svi) if (Ziv(mb) && mb.startovan) mb.Pozovi("FixedUpdate", null, false);
 				Time.deltaTime = d;
 			}
-			foreach (MonoBehaviour mb in svi) if (Ziv(mb) && mb.startovan) mb.Pozovi("Update", null, false);
+			// as in Unity, a script enabled during the Update pass gets its first Update in the next frame
+			foreach (MonoBehaviour mb in svi.Where(mb => Ziv(mb) && mb.startovan).ToArray()) if (Ziv(mb)) mb.Pozovi("Update", null, false);
 			foreach (MonoBehaviour mb in svi) if (!mb.unisten) PokreniPozive(mb);
 			foreach (MonoBehaviour mb in svi) if (mb.gameObject.activeInHierarchy && !mb.unisten) NastaviKorutine(mb, false);
 			foreach (MonoBehaviour mb in svi) if (Ziv(mb) && mb.startovan) mb.Pozovi("LateUpdate", null, false);

@@ -39,7 +39,7 @@ namespace Game.Tests
 				Komande("tap " + p.Item1);
 				Assert.Equal(p.Item2, Soba());
 			}
-			Assert.False(Nadji("Dugmici").transform.Find("DugmiciGlavni").gameObject.activeSelf);
+			Assert.Null(GameObject.Find("Dugmici"));
 			Komande("tap CloseDuggme", "wait 5");
 			Assert.Equal("GameRoom", Soba());
 			Komande("tap DugmeSettings");
@@ -47,9 +47,26 @@ namespace Game.Tests
 			Komande("tap DuugmmeClose", "wait 5", "tap PlayMusicDugme", "wait 1");
 			Assert.Null(GameObject.Find("SettingsCeo"));
 			Assert.Equal("SobaMuzika", Soba());
-			Komande("key Escape", "key Escape");   // the first clears the pump screen's flag; then the music room goes back, the app stays
+			Komande("key Escape");
 			Assert.Equal("GameRoom", Soba());
 			Assert.False(Motor.Ugasen);
+			BezGresaka();
+		}
+
+		// Escape on the wardrobe and on settings goes back to the living room and the app runs on; Escape there quits
+		[Fact]
+		public void EscapeGoesBackFromTheWardrobeAndSettingsAndQuitsFromTheLivingRoom()
+		{
+			PosleTutorijala(0);
+			foreach (string ekran in new[] { "DugmeDressUp", "DugmeSettings" })
+			{
+				Komande("tap " + ekran, "wait 1", "key Escape", "wait 1");
+				Assert.Equal("GameRoom", Soba());
+				Assert.Null(GameObject.Find("DressUp") ?? GameObject.Find("SettingsCeo"));
+				Assert.False(Motor.Ugasen);
+			}
+			Komande("key Escape");
+			Assert.True(Motor.Ugasen);
 			BezGresaka();
 		}
 

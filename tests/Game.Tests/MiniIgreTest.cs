@@ -98,6 +98,10 @@ namespace Game.Tests
 			Komande("tap Resume", "wait 0.2");
 			Assert.Equal(1, Time.timeScale);
 			Assert.NotEqual(y, Nadji("Ptica").transform.position.y);
+			Komande("key Escape");   // Escape pauses, and on the pause screen resumes
+			Assert.Equal(0, Time.timeScale);
+			Komande("key Escape", "wait 0.2");
+			Assert.Equal(1, Time.timeScale);
 			Komande("tap PauzaDugme", "tap Restart");
 			Assert.Equal(2, Application.loadedLevel);
 			Assert.Equal(0, Nadji("Ptica").transform.position.x);
