@@ -198,6 +198,7 @@ namespace Domacin
 			soba.PodMat = podSobe;
 			Povrsine(soba, 0, 9);
 			level.OdnosXZidovi = Array.ConvertAll(soba.TilingXZid, x => (float)x);
+			level.OdnosYZidovi = Array.ConvertAll(soba.TilingYZid, y => (float)y);
 			DressUpKupatila kupatilo = Uredi<DressUpKupatila>("DressUpKupatila", 10, 97, 101, 86, new[] { "ZidDuggme", "PodDuggme", "VrataDuggme", "TepihDuggme" }, "TilingXZid", 20, "TilingYZid", 20, "TilingXPod", 10, "TilingYPod", 10);
 			// the doors' colours the scene holds (picked here)
 			level.Boje = kupatilo.Boje = new Color32[] { Color.white, Color.red, Color.green, Color.blue, Color.yellow, Color.cyan, Color.magenta, new Color(1, 0.5f, 0), new Color(0.6f, 0.4f, 0.2f), Color.black };

@@ -18,7 +18,7 @@ public class DressUpKuhinja : MonoBehaviour
     public GameObject[] PlaviDugmici;
     public Camera HudCamera;
 
-    private string rez;//za raycast
+    private string rez = string.Empty;//za raycast
     private int TrenutnoSelektovan;
 
     //za zidove

@@ -11,7 +11,7 @@ public class DressUpKupatila : MonoBehaviour
 	public GameObject[] BeliDugmici;
 	public GameObject[] PlaviDugmici;
 	public Camera HudCamera;
-	string rez;
+	string rez = string.Empty;
 	int TrenutnoSelektovan;
 
 	public int[] TilingXZid;

@@ -11,7 +11,7 @@ public class DressUpSpavaca : MonoBehaviour {
 	public GameObject[] BeliDugmici;
 	public GameObject[] PlaviDugmici;
 	public Camera HudCamera;
-	string rez;
+	string rez = string.Empty;
 	
 	int TrenutnoSelektovan;
 	public float[] TilingXZid;

@@ -12,7 +12,7 @@ public class Komunikacija : MonoBehaviour {
 	public static bool zoveSeReklama;
 	public GameObject blokadazbogChartboost;
 	int broj;
-	System.DateTime vremeIzlaskaIzAplikacije;
+	System.DateTime vremeIzlaskaIzAplikacije = System.DateTime.Now;
 	bool mozeSledeciResume=true;
 	void Start () {
 		if (!IzUnity)

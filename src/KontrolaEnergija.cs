@@ -234,13 +234,13 @@ public class KontrolaEnergija : MonoBehaviour {
 						GameObject.Find("Komunikacija").SendMessage("ObrisiStareNotif");
 						ZakaziNotifikacijuSpavacaSoba();
 					}else{
-						if(energijaKuhinja<10){
+						if(energijaKuhinja<=10){
 							ZakaziNotifikacijuKuhinja();
-						}else if(energijaKuhinja>10 && energijaKupatilo<10){
+						}else if(energijaKuhinja>10 && energijaKupatilo<=10){
 							ZakaziNotifikacijuKupatilo();
-						}else if(energijaKuhinja>10 && energijaKupatilo>10 && energijaSpavacaSoba<10){
+						}else if(energijaKuhinja>10 && energijaKupatilo>10 && energijaSpavacaSoba<=10){
 							ZakaziNotifikacijuSpavacaSoba();
-						}else if(energijaKuhinja>10 && energijaKupatilo>10 && energijaSpavacaSoba>10 && energijaSobaIgra<10){
+						}else if(energijaKuhinja>10 && energijaKupatilo>10 && energijaSpavacaSoba>10 && energijaSobaIgra<=10){
 							ZakaziNotifikacijuSobaZaIgru();
 						}else if(energijaKuhinja>10 && energijaKupatilo>10 && energijaSpavacaSoba>10 && energijaSobaIgra>10){
 							ZakaziNotifikacijuSobaZaIgru();
@@ -605,7 +605,7 @@ public class KontrolaEnergija : MonoBehaviour {
 					}
 					
 					PodesiIkonicuKuhinja();
-					energijaKuhinjaText.text=energijaKuhinja.ToString()+"%";
+					energijaKuhinjaText.text=(int)energijaKuhinja+"%";
 					PlayerPrefs.SetInt("EnergijaKuhinja",(int)energijaKuhinja);	
 				}	
 			}else{

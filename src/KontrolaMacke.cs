@@ -427,7 +427,7 @@ public class KontrolaMacke : MonoBehaviour {
         MackaAnim.SetInteger(AnimBrojkaAnimacije, -10);
         CelaMacka.position = temp;
         PustiZvuk(39);
-         PustiZvuk(30);
+         ctrlZvuka.PustiZvuk(30);
         yield return new WaitForSeconds(1.0f);
 		BeloSve.SetActive(false);
         Kupatilo.Piski = false;
@@ -436,6 +436,11 @@ public class KontrolaMacke : MonoBehaviour {
 	public void ZaustaviPisanje()
 	{
 		StopCoroutine ("PiskiMuSePusti");
+		if (Kupatilo.Piski) {
+			BeloSve.SetActive(false);
+			VrataAnim.SetBool("VrataOtvorena", true);
+			Kupatilo.Piski = false;
+		}
 	}
 	IEnumerator AnimacijaStomakZbogPreklapanja(int arg){
         

@@ -194,7 +194,7 @@ void Start ()
     private void UcitajZid(int zid,int mat)
     {
         Dobici[mat].mainTexture = Resources.Load("SobeDressUp/ZidoviPaterni/PaternZid" + zid.ToString()) as Texture2D;
-        Dobici[mat].mainTextureScale = new Vector2(OdnosXZidovi[zid],OdnosXZidovi[zid]);
+        Dobici[mat].mainTextureScale = new Vector2(OdnosXZidovi[zid],OdnosYZidovi[zid]);
     }
 
     private void UcitajPod(int pod,int mat)

@@ -35,12 +35,12 @@ public class buyEkran : MonoBehaviour {
 			
 			rez=RaycastFunct(Input.mousePosition);
 			
-			if(rez!="colBuyEkran")
+			if(rez!="colBuyEkran" && rez!=string.Empty)
 			{
 				AnimateButton(GameObject.Find(rez),1);
 			}
 			
-		}else if(Input.GetMouseButtonUp(0) && rez!="colBuyEkran")
+		}else if(Input.GetMouseButtonUp(0) && rez!="colBuyEkran" && rez!=string.Empty)
 		{
 			AnimateButton(GameObject.Find(rez),2);
 			string rez1=RaycastFunct(Input.mousePosition);

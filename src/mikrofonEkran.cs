@@ -16,10 +16,13 @@ public class mikrofonEkran : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            String z = Microphone.devices[0].ToString();
-            GetComponent<AudioSource>().clip = Microphone.Start(z, true, 1, 44100);
-            GetComponent<AudioSource>().Stop();
-            Microphone.End(z);
+            if (Microphone.devices.Length > 0)
+            {
+                String z = Microphone.devices[0].ToString();
+                GetComponent<AudioSource>().clip = Microphone.Start(z, true, 1, 44100);
+                GetComponent<AudioSource>().Stop();
+                Microphone.End(z);
+            }
             Application.LoadLevel(1);
         
         }
@@ -42,10 +45,13 @@ public class mikrofonEkran : MonoBehaviour
                     {
                         Debug.Log("kliknuo ok");
                         dugme.Play();
-                        String z = Microphone.devices[0].ToString();
-                        GetComponent<AudioSource>().clip = Microphone.Start(z, true, 1, 44100);
-                        GetComponent<AudioSource>().Stop();
-                        Microphone.End(z);
+                        if (Microphone.devices.Length > 0)
+                        {
+                            String z = Microphone.devices[0].ToString();
+                            GetComponent<AudioSource>().clip = Microphone.Start(z, true, 1, 44100);
+                            GetComponent<AudioSource>().Stop();
+                            Microphone.End(z);
+                        }
                         Application.LoadLevel(1);
                     }
                 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class rateEkran : MonoBehaviour {
 
-    string rez;
+    string rez = string.Empty;
     public GameObject EkranRate2;
     public Camera HUDCamera;
     // Use this for initialization

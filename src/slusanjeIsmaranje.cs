@@ -144,6 +144,8 @@ public class slusanjeIsmaranje : MonoBehaviour {
 	
 	void OnDisable(){
 		
+		Prica = false;
+		MackaAnimator.SetFloat("PricanjeFloat",0f);
 		// Uses the same priority as PustiSmaranje. Udaranje is told that recording ended, if it
 		// has a receiver.
 		if (KontrolaMacke.TraziDaSeKupa){

@@ -63,7 +63,7 @@ public class xmlParser : MonoBehaviour {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
             Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
-            pomTeemp = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            pomTeemp = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             veee.x = pomTeemp;
             veee.y = pomTeemp;
             veee.z = pomTeemp;

@@ -41,7 +41,7 @@ public class xmlPrvaScena : MonoBehaviour {
 		int cnt = xmlDoc.FirstChild.ChildNodes.Count; // broji nasledjeni node
 		XmlNode newNode = xmlDoc.FirstChild;	// prvi node
 		TextMic.text=newNode.ChildNodes[50].InnerText;
-		skala=float.Parse(newNode.ChildNodes[50].Attributes[0].Value.ToString());
+		skala=float.Parse(newNode.ChildNodes[50].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		siz.x=skala;
 		siz.y=skala;
 		siz.z=skala;

@@ -1,5 +1,6 @@
 // Changing language: the settings' language button and the J key relabel the open scene, and every language's
 // files hold every node the scenes' label scripts read.
+using System.Globalization;
 using ArabicSupport;
 using Domacin;
 using UnityEngine;
@@ -50,10 +51,11 @@ namespace Game.Tests
 		}
 
 		// each language through the scripts that read it: the house's labels and notifications, each mini-game's labels;
-		// a missing file or node throws, an empty label fails
+		// a missing file or node throws, an empty label fails; a device whose numbers take a decimal comma keeps each label's scale
 		[Fact]
 		public void EveryLanguageFillsEveryLabel()
 		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 			Pokreni();
 			foreach (string j in Jezici)
 			{
@@ -64,10 +66,15 @@ namespace Game.Tests
 					Igra.Korak();
 					foreach (MonoBehaviour m in Object.FindObjectsOfType<MonoBehaviour>())
 						if (m.GetType().GetField("Tekstovi")?.GetValue(m) is TextMesh[] t)
-							foreach (TextMesh x in t) Assert.False(string.IsNullOrEmpty(x.text), j + ": " + x.name + " of " + m.GetType().Name);
+							foreach (TextMesh x in t)
+							{
+								Assert.False(string.IsNullOrEmpty(x.text), j + ": " + x.name + " of " + m.GetType().Name);
+								Assert.InRange(x.transform.localScale.x, 0.5f, 1);
+							}
 					if (s == 1) Komande("apppause on");
 				}
 			}
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 			BezGresaka();
 		}
 	}

@@ -84,6 +84,21 @@ namespace Game.Tests
 			BezGresaka();
 		}
 
+		// leaving the bathroom while the pet uses the toilet: the door opens and the white flash goes
+		[Fact]
+		public void LeavingTheBathroomMidToiletLeavesNothingBehind()
+		{
+			Kasnije("EnergijaKupatilo", 5, true);
+			Animator vrata = Nadji("KontrolaMacke").GetComponent<KontrolaMacke>().VrataAnim;
+			Komande("tap DugmeKupatilo", "wait 1", "tap DugmeSobaIgra");
+			Assert.False(Kupatilo.Piski);
+			Assert.Equal(true, vrata.Parametri["VrataOtvorena"]);
+			Komande("tap DugmeKupatilo", "wait 4.2", "tap DugmeSobaIgra");
+			Assert.False(Kupatilo.Piski);
+			Assert.Null(GameObject.Find("BeloSve"));
+			BezGresaka();
+		}
+
 		// the water takes only the foam it reaches; foam left means the bath is not done
 		[Fact]
 		public void FoamTheWaterMissesStaysAndTheBathIsNotDone()

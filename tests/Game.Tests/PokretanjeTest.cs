@@ -19,5 +19,18 @@ namespace Game.Tests
 			Assert.Equal("Drag the food to my mouth!", Nadji("Tutorijal1Tekst").GetComponent<TextMesh>().text);
 			BezGresaka();
 		}
+
+		// the microphone notice's OK leads to the house even when the device lists no microphone by then
+		[Fact]
+		public void MicrophoneNoticeOkReachesTheHouseWithoutAMicrophone()
+		{
+			Pokreni();
+			Pokreni(mikrofonObavestenje: true, mikrofon: "mic.wav");
+			Assert.Equal(0, Application.loadedLevel);
+			Microphone.Uredjaji.Clear();
+			Komande("tap OKDugme", "wait 0.5");
+			Assert.Equal(1, Application.loadedLevel);
+			BezGresaka();
+		}
 	}
 }
