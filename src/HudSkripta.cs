@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HudSkripta : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 	// Use this for initialization
 	void Start () {
 	

@@ -62,8 +62,8 @@ public class KontrolaRibe : MonoBehaviour
 
 		public void PodesiIzaRibe ()
 		{
-				int izabrana = PlayerPrefs.GetInt ("kojaRibicaIzabrana");
-				kojiMehuric = mehurici [2];
+				int izabrana = PlayerPrefs.GetInt ("kojaRibicaIzabrana", 2);
+				kojiMehuric = mehurici [izabrana];
 
 		}
 	

@@ -19,7 +19,7 @@ public class KontrolaVocke : MonoBehaviour {
 	void Start () {
 		GameObject.Find("AchCounter").SendMessage("PovecajFood");
 		Application.targetFrameRate = 300;
-		PocetnoVreme = Time.realtimeSinceStartup;
+		PocetnoVreme = Time.time;
 		Invoke("Baci", 1.0f);
 	}
 
@@ -31,17 +31,17 @@ public class KontrolaVocke : MonoBehaviour {
 		}else
 			BaciOk();
 
-		if (Time.realtimeSinceStartup - PocetnoVreme < 10) {
+		if (Time.time - PocetnoVreme < 10) {
 			Invoke("Baci", 1.5f);
-		}else if (Time.realtimeSinceStartup - PocetnoVreme < 20) {
+		}else if (Time.time - PocetnoVreme < 20) {
 			Invoke("Baci", 0.8f);
-		}else if (Time.realtimeSinceStartup - PocetnoVreme < 40) {
+		}else if (Time.time - PocetnoVreme < 40) {
 			Invoke("Baci", 0.6f);
-		}else if (Time.realtimeSinceStartup - PocetnoVreme < 70) {
+		}else if (Time.time - PocetnoVreme < 70) {
 			Invoke("Baci", 0.5f);
-		}else if (Time.realtimeSinceStartup - PocetnoVreme < 100) {
+		}else if (Time.time - PocetnoVreme < 100) {
 			Invoke("Baci", 0.4f);
-		}else if (Time.realtimeSinceStartup - PocetnoVreme < 200) {
+		}else if (Time.time - PocetnoVreme < 200) {
 			Invoke("Baci", 0.375f);
 		}else
 			Invoke("Baci", 0.35f);

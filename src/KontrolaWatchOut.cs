@@ -171,12 +171,12 @@ public class KontrolaWatchOut : MonoBehaviour
 		
 		public void    PocniOpet    ()
 		{
+				Kraj=false;
 				VratiPozicije ();
 				broj = 0;
 				Brojka.text = "0";
 				BrojKlikaLevo=0;
 				BrojKlikaDesno=0;
-				Kraj=false;
 		}
 		
 		public void    KlikLevo    ()

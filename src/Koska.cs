@@ -24,7 +24,7 @@ public class Koska : MonoBehaviour {
 				BezierTime += Time.deltaTime * 1.3f;
 			}
 			if (BezierTime >= 1)
-				BezierTime = 0;
+				BezierTime = 1;
 
 			EndX = Kuche.position.x;
 			EndY = Kuche.position.y;
@@ -66,6 +66,7 @@ public class Koska : MonoBehaviour {
 		
 		ControllX = StartX + ((StartX - EndX)/8.0f);	//Iz dve linije prave krive
 		ControllY = StartY + ((StartY - EndY)/8.0f);
+		BezierTime = 0;
 		PokupioTeBre = true;
 	}
 

@@ -4,7 +4,7 @@ using System.Collections;
 public class KrajIgrice : MonoBehaviour
 {
 		public AudioSource KlikZvuk;
-		string rez;
+		string rez = string.Empty;
 		public int KojaIgrica;
 		public GameObject Crno;
 		public GameObject loaderGame;

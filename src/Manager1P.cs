@@ -163,7 +163,7 @@ public class Manager1P : MonoBehaviour
                 if (rez0.StartsWith("Polje"))
                 {
                     int polje = int.Parse(rez0.Substring(5));
-                    if (Igrac1 && Tabla.Stanje[polje] == -1)
+                    if (Igrac1 && Tabla.Stanje[polje] == -1 && !Tabla.Poruka.activeSelf)
                         Unesi(polje, 0);
                 }
                 else if (rez0 == "2PL")

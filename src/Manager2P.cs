@@ -116,6 +116,7 @@ public class Manager2P : MonoBehaviour
 
     IEnumerator SacekajIResetuj(float t, int rez)
     {
+        KrajIgre = true;
         switch (rez)
         {
             case 1:
@@ -206,6 +207,8 @@ public class Manager2P : MonoBehaviour
 
     void Unesi(int polje, int igrac)
     {
+        if (KrajIgre)
+            return;
         if (igrac == 0)
         {
             Stanje[polje] = 0;
@@ -247,6 +250,7 @@ public class Manager2P : MonoBehaviour
                     Linije[i].SetActive(false);
             }
         brojPoteza = 0;
+        KrajIgre = false;
 
         Rezultati[0].text = brojPobedaX.ToString();
         Rezultati[1].text = brojPobedaO.ToString();

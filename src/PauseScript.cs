@@ -3,7 +3,7 @@ using UnityEngine;
 public class PauseScript : MonoBehaviour
 {
 		public AudioSource KlikZvuk;
-		string rez;
+		string rez = string.Empty;
 		public GameObject HUD;
 		public bool JesteGravitu;
 		public bool landscape;

@@ -11,7 +11,7 @@ public class PauzaJump : MonoBehaviour {
 
 
 	
-	string rez;
+	string rez = string.Empty;
 	// Use this for initialization
 	void Start () {
 	}

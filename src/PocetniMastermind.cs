@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public class PocetniMastermind : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 	public GameObject Tutorijal;
 	public GameObject Master;
 	

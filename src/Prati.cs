@@ -9,7 +9,7 @@ public class Prati : MonoBehaviour {
 	bool pomeri = true;
 	// Use this for initialization
 	void Start () {
-	
+		prethodnaPoz = transform.position.y;
 	}
 
 	void Update () {

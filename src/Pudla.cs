@@ -191,6 +191,7 @@ public class Pudla : MonoBehaviour {
 		
 		// The chosen character index is read from PlayerPrefs each time the object is enabled.
 		BrojkaZaAnimator = PlayerPrefs.GetInt("OdabranaPudla");
+		BrojkaPudlica = BrojkaZaAnimator;
 		
 		transform.GetChild(0).gameObject.SetActive(true);
 		
@@ -673,6 +674,7 @@ public class Pudla : MonoBehaviour {
 	{
 		Dupli = true;
 		DupliEff.SetActive(true);
+		CancelInvoke("PrekiniDupli");
 		Invoke("PrekiniDupli",DuzinaDupli);
 	}
 	

@@ -15,6 +15,7 @@ public class PustajZombije : MonoBehaviour {
     int min;
     int[] pomocniNiz;
     bool stani;
+    bool staniPredTreciKrug;
     bool DvaURedu;
     public static bool treciKrug;
     bool jednom = true;
@@ -40,9 +41,9 @@ public class PustajZombije : MonoBehaviour {
     IEnumerator TreciKrug()
     {
         yield return new WaitForSeconds(128);
-        stani = true;
+        staniPredTreciKrug = true;
         yield return new WaitForSeconds(4);
-        stani = false;
+        staniPredTreciKrug = false;
         drugiKrug = false;
         treciKrug = true;
     
@@ -121,7 +122,7 @@ public class PustajZombije : MonoBehaviour {
             stani = true;
         }
        
-        if (!stani)
+        if (!stani && !staniPredTreciKrug)
         {
             
             if (DvaURedu)
@@ -208,18 +209,20 @@ public class PustajZombije : MonoBehaviour {
 
         int dužinaNiza = 0;
 
-        for (int i = 0; i < max; i++)
+        for (int i = min; i < max; i++)
         {
             if (!obicniHolder.GetChild(i).gameObject.activeInHierarchy)
             {
                 dužinaNiza++;
             }
         }
+        if (dužinaNiza == 0)
+            return;
         pomocniNiz = new int[dužinaNiza];
 
 
         int brojac = 0;
-        for (int i = 0; i < max; i++)
+        for (int i = min; i < max; i++)
         {
             if (!obicniHolder.GetChild(i).gameObject.activeInHierarchy)
             {
@@ -231,7 +234,7 @@ public class PustajZombije : MonoBehaviour {
         if (arg == 1) {
 
             int Field;
-            Field = Random.Range(min, pomocniNiz.Length);
+            Field = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field]).position = new Vector3(sirinaLevo + (razmak / 2) + (arg - 1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -242,7 +245,7 @@ public class PustajZombije : MonoBehaviour {
         {
 
             int Field;
-            Field = Random.Range(min, pomocniNiz.Length);
+            Field = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field]).position = new Vector3(sirinaLevo + (razmak / 2) + (arg - 1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -253,7 +256,7 @@ public class PustajZombije : MonoBehaviour {
         {
 
             int Field;
-            Field = Random.Range(min, pomocniNiz.Length);
+            Field = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field]).position = new Vector3(sirinaLevo + (razmak / 2) + (arg - 1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -264,7 +267,7 @@ public class PustajZombije : MonoBehaviour {
         {
 
             int Field;
-            Field = Random.Range(min, pomocniNiz.Length);
+            Field = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field]).position = new Vector3(sirinaLevo + (razmak / 2) + (arg - 1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -275,7 +278,7 @@ public class PustajZombije : MonoBehaviour {
         {
 
             int Field;
-            Field = Random.Range(min, pomocniNiz.Length);
+            Field = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field]).position = new Vector3(sirinaLevo + (razmak / 2) + (arg - 1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -287,7 +290,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (0) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -296,7 +299,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -308,7 +311,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -317,7 +320,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (2) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -329,7 +332,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (2) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -338,7 +341,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (3) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -350,7 +353,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (3) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -359,7 +362,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (4) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -370,7 +373,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (0) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -379,7 +382,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (4) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -390,7 +393,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -399,7 +402,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (3) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -411,7 +414,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (0) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -420,7 +423,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (3) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -432,7 +435,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (1) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -441,7 +444,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (4) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -453,7 +456,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (2) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -462,7 +465,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (4) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -474,7 +477,7 @@ public class PustajZombije : MonoBehaviour {
         {
             // prvo
             int Field1;
-            Field1 = Random.Range(min, pomocniNiz.Length);
+            Field1 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field1]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field1]).position = new Vector3(sirinaLevo + (razmak / 2) + (0) * razmak, obicniHolder.position.y, obicniHolder.position.z);
@@ -483,7 +486,7 @@ public class PustajZombije : MonoBehaviour {
 
             // drugo
             int Field2;
-            Field2 = Random.Range(min, pomocniNiz.Length);
+            Field2 = Random.Range(0, pomocniNiz.Length);
             if (!obicniHolder.GetChild(pomocniNiz[Field2]).gameObject.activeInHierarchy)
             {
                 obicniHolder.GetChild(pomocniNiz[Field2]).position = new Vector3(sirinaLevo + (razmak / 2) + (2) * razmak, obicniHolder.position.y, obicniHolder.position.z);

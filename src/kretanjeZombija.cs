@@ -50,6 +50,7 @@ public class kretanjeZombija : MonoBehaviour
 		jednomSkren1=true;
 	    jednomSkren2=true;
 		jednomSkren3=true;
+		flekaPropusti=true;
 		
 				if (PustajZombije.drugiKrug==true)
 				{

@@ -48,10 +48,11 @@ public class xmlParserSmash : MonoBehaviour
 			
 			Tekstovi[i].text = parent.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			
-			jedan=float.Parse(parent.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			jedan=float.Parse(parent.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			sale.x=jedan;
 			sale.y=jedan;
 			sale.z=jedan;
+			Tekstovi[i].transform.localScale=sale;
 			
 		
 		}

@@ -121,6 +121,23 @@ namespace Game.Tests
 			BezGresaka();
 		}
 
+		// the dog the player chose, the second, runs into a monster and scores instead of dying
+		[Fact]
+		public void TheSecondDogScoresOffAMonsterItRunsInto()
+		{
+			Pokreni();
+			PlayerPrefs.SetInt("OdabranaPudla", 2);
+			OtvoriIzListe(6);
+			Komande("wait 0.1");
+			Transform m = Nadji("MonsteriSve").transform.GetChild(0);
+			m.gameObject.SetActive(true);
+			m.position = Pas.position;
+			Komande("wait 0.5");
+			Assert.False(Pudla.Mrtav);
+			Assert.True(Ispisano("UbijMonstera"));
+			BezGresaka();
+		}
+
 		[Fact]
 		public void BackgroundPiecesLeftBelowGoBackOnTop()
 		{

@@ -63,6 +63,25 @@ namespace Game.Tests
 			BezGresaka();
 		}
 
+		// time on the pause screen does not count toward the drops' speed-up: after a long pause they still come every 1.5 s
+		[Fact]
+		public void FoodDropAfterALongPauseDropsAtTheStartPace()
+		{
+			Otvori(3);
+			Igra.Tapni(Desno);
+			Komande("wait 3.5", "key Escape", "wait 30", "key Escape");
+			Transform ok = Nadji("OkVocke2").transform, pokvarene = Nadji("PokvareneVocke2").transform;
+			int baceno = 0, bilo = ok.childCount + pokvarene.childCount;
+			for (int i = 0; i < 90; i++)
+			{
+				Igra.Korak();
+				if (ok.childCount + pokvarene.childCount > bilo) baceno++;
+				bilo = ok.childCount + pokvarene.childCount;
+			}
+			Assert.InRange(baceno, 1, 3);
+			BezGresaka();
+		}
+
 		[Fact]
 		public void WatchOutHintsThenJumpsScoreAndChangeTheColoursAndAHitEnds()
 		{

@@ -68,6 +68,21 @@ namespace Game.Tests
 			BezGresaka();
 		}
 
+		// a wave whose own zombies are all out drops none till one is free again, then goes on from its own
+		[Fact]
+		public void AWaveWithAllItsZombiesOutWaitsForAFreeOne()
+		{
+			Otvori();
+			Transform bazen = Nadji("Zombiji").transform;
+			Nadji("PustajZombije").GetComponent<PustajZombije>().timer = 12;   // the second wave: zombies 15-24
+			for (int i = 15; i < 25; i++) bazen.GetChild(i).gameObject.SetActive(true);
+			Igra.Cekaj(1);
+			for (int i = 15; i < 25; i++) bazen.GetChild(i).gameObject.SetActive(false);
+			Igra.Cekaj(1);
+			Assert.Contains(Enumerable.Range(15, 10), i => bazen.GetChild(i).gameObject.activeSelf);
+			BezGresaka();
+		}
+
 		[Fact]
 		public void ASpeedUpZombieStartsSlowAgainWhenReused()
 		{
