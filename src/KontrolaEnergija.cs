@@ -662,8 +662,8 @@ public class KontrolaEnergija : MonoBehaviour {
 					
 					PodesiIkonicuKupatilo();
 					
-					energijaKupatiloText.text=(int)energijaKupatilo+"%";
-					PlayerPrefs.SetInt("EnergijaKupatilo",(int)energijaKupatilo);
+					energijaKupatiloText.text=energijaKupatilo+"%";
+					PlayerPrefs.SetInt("EnergijaKupatilo",energijaKupatilo);
 				}
 			}
 		}else if(!KontrolaMacke.DaLiJeUKupatilo){									//Agresivnost zbog kupanja ako je u kupatilu dok je agresivna 		
@@ -707,8 +707,8 @@ public class KontrolaEnergija : MonoBehaviour {
 					
 					PodesiIkonicuKupatilo();
 					
-					energijaKupatiloText.text=(int)energijaKupatilo+"%";
-					PlayerPrefs.SetInt("EnergijaKupatilo",(int)energijaKupatilo);
+					energijaKupatiloText.text=energijaKupatilo+"%";
+					PlayerPrefs.SetInt("EnergijaKupatilo",energijaKupatilo);
 				}	
 			}else{
 				jednom6 = true;
