@@ -813,12 +813,12 @@ public class KontrolaEnergija : MonoBehaviour {
 		System.DateTime temptime1 = System.DateTime.FromBinary(tempTime0);
 		System.TimeSpan difference = CurrentTime.Subtract(temptime1);
 		int totalminutes = (int)difference.TotalMinutes;
-		float dorgie=0;
+		float smanjenjeZbogIgrice=0;
 		if(KontrolaMacke.PoceoDaIgraMiniIgricu){
-			dorgie=5f;
+			smanjenjeZbogIgrice=5f;
 		}
 		
-		energijaKuhinja =energijaKuhinja- totalminutes/2-dorgie;
+		energijaKuhinja =energijaKuhinja- totalminutes/2-smanjenjeZbogIgrice;
 		if(energijaKuhinja<=0){
 			energijaKuhinja=0;
 			KontrolaMacke.kolikoDaJede =7;
@@ -887,13 +887,13 @@ public class KontrolaEnergija : MonoBehaviour {
 		System.TimeSpan difference = CurrentTime.Subtract(temptime1);
 		string DaLiJeSpavala = PlayerPrefs.GetString("OstavljenDaSpava", "ne");
 		if(DaLiJeSpavala=="ne"){
-			float dorgie=0;
+			float smanjenjeZbogIgrice=0;
 			if(KontrolaMacke.PoceoDaIgraMiniIgricu){
 				Debug.Log("Smanjuje spavacu zbog igrice");
-				dorgie = 5f;
+				smanjenjeZbogIgrice = 5f;
 			}
 			int totalminutes = (int)difference.TotalMinutes;
-			energijaSpavacaSoba =energijaSpavacaSoba- totalminutes-dorgie;
+			energijaSpavacaSoba =energijaSpavacaSoba- totalminutes-smanjenjeZbogIgrice;
 			if(energijaSpavacaSoba>10){
 				KontrolaMacke.SpavaJojSe = false;
 			}else{
