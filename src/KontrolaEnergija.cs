@@ -1057,8 +1057,8 @@ IEnumerator ZakasniSaPrikazivanjem(){
 		aset = (TextAsset)Resources.Load("Notifikacije/" + PomJezi);
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		XmlNode Songs = doc.FirstChild;
-		StaraPoruka = Songs.ChildNodes[7].InnerText;
+		XmlNode Poruke = doc.FirstChild;
+		StaraPoruka = Poruke.ChildNodes[7].InnerText;
 
 		using(AndroidJavaClass unityclass = new AndroidJavaClass("com.unity3d.player.UnityPlayer")){			
 			using (AndroidJavaObject currentactivity = unityclass.GetStatic<AndroidJavaObject>("currentActivity")) {
@@ -1087,8 +1087,8 @@ IEnumerator ZakasniSaPrikazivanjem(){
 		aset = (TextAsset)Resources.Load("Notifikacije/" + PomJezi);
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		XmlNode Songs = doc.FirstChild;
-		StaraPoruka = Songs.ChildNodes[9].InnerText;
+		XmlNode Poruke = doc.FirstChild;
+		StaraPoruka = Poruke.ChildNodes[9].InnerText;
 		
 		if(PomJezi=="Arapski"){
 			StaraPoruka = ArabicFixer.Fix(StaraPoruka);
@@ -1123,8 +1123,8 @@ IEnumerator ZakasniSaPrikazivanjem(){
 			aset = (TextAsset)Resources.Load("Notifikacije/" + PomJezi);
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(aset.ToString());
-			XmlNode Songs = doc.FirstChild;
-			StaraPoruka = Songs.ChildNodes[6].InnerText;
+			XmlNode Poruke = doc.FirstChild;
+			StaraPoruka = Poruke.ChildNodes[6].InnerText;
 
 			if(PomJezi=="Arapski"){
 				StaraPoruka = ArabicFixer.Fix(StaraPoruka);
@@ -1158,8 +1158,8 @@ IEnumerator ZakasniSaPrikazivanjem(){
 			aset = (TextAsset)Resources.Load("Notifikacije/" + PomJezi);
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(aset.ToString());
-			XmlNode Songs = doc.FirstChild;
-			StaraPoruka = Songs.ChildNodes[5].InnerText;
+			XmlNode Poruke = doc.FirstChild;
+			StaraPoruka = Poruke.ChildNodes[5].InnerText;
 			
 			if(PomJezi=="Arapski"){
 				StaraPoruka = ArabicFixer.Fix(StaraPoruka);
@@ -1194,14 +1194,14 @@ IEnumerator ZakasniSaPrikazivanjem(){
 		aset = (TextAsset)Resources.Load("Notifikacije/" + PomJezi);
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		XmlNode Songs = doc.FirstChild;
+		XmlNode Poruke = doc.FirstChild;
 		int random = UnityEngine.Random.Range(0, 3);
 		if(random == 1){
-			StaraPoruka = Songs.ChildNodes[0].InnerText;
+			StaraPoruka = Poruke.ChildNodes[0].InnerText;
 		}else if(random == 2){
-			StaraPoruka = Songs.ChildNodes[2].InnerText;
+			StaraPoruka = Poruke.ChildNodes[2].InnerText;
 		}else{
-			StaraPoruka = Songs.ChildNodes[1].InnerText;
+			StaraPoruka = Poruke.ChildNodes[1].InnerText;
 		}
 		
 		if(PomJezi=="Arapski"){
@@ -1236,12 +1236,12 @@ IEnumerator ZakasniSaPrikazivanjem(){
 		aset = (TextAsset)Resources.Load("Notifikacije/" + PomJezi);
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		XmlNode Songs = doc.FirstChild;
+		XmlNode Poruke = doc.FirstChild;
 		int random = UnityEngine.Random.Range(0, 2);
 		if(random == 1){
-			StaraPoruka = Songs.ChildNodes[8].InnerText;
+			StaraPoruka = Poruke.ChildNodes[8].InnerText;
 		}else{
-			StaraPoruka = Songs.ChildNodes[4].InnerText;
+			StaraPoruka = Poruke.ChildNodes[4].InnerText;
 		}
 		
 		if(PomJezi=="Arapski"){
