@@ -38,7 +38,6 @@ public class xmlPrvaScena : MonoBehaviour {
 		XmlDocument xmlDoc = new XmlDocument(); // xmlDoc is the new xml document.
 		xmlDoc.LoadXml(aset.ToString()); // load the file.
 
-		int cnt = xmlDoc.FirstChild.ChildNodes.Count; // broji nasledjeni node
 		XmlNode newNode = xmlDoc.FirstChild;	// prvi node
 		TextMic.text=newNode.ChildNodes[50].InnerText;
 		skala=float.Parse(newNode.ChildNodes[50].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
