@@ -39,7 +39,6 @@ public class XMLPump : MonoBehaviour {
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml (aset.ToString ());
 		
-		var brojac = xml.FirstChild.ChildNodes.Count;
 		XmlNode node = xml.FirstChild;
 
 		Tekstovi [0].text = node.ChildNodes [71].InnerText; //low tire pressue
