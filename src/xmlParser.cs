@@ -24,7 +24,6 @@ public class xmlParser : MonoBehaviour {
     void OnEnable()
     {
 
-        string pom = PlayerPrefs.GetString("jezik");
         PromeniJezik();
 
     }
