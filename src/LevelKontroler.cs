@@ -260,11 +260,11 @@ void Start ()
     {
         float tempOdnos = Poeni / MaxPoeniLevel[level-1];
         OdnosTemp = Mathf.Lerp(OdnosTemp,tempOdnos,0.02f);
-        if (OdnosTemp > 1 && level < 35)
+        if (OdnosTemp > 1 && level < MaxPoeniLevel.Length)
         {
             ProveriPoene();
         }
-        else if (level >= 35)
+        else if (level >= MaxPoeniLevel.Length)
         {
             OdnosTemp = 0;
         }
