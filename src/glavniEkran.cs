@@ -1205,11 +1205,10 @@ public class glavniEkran : MonoBehaviour {
 		SobeDugmiciEkrani[0].SetActive(true);
 		prethodnaSoba = 0;
 		PodesiDugmice();
-		int temp = 40;
 		PlayerPrefs.SetInt("EnergijaSpavacaSoba",85);
 		
 		PlayerPrefs.SetInt("EnergijaSobaIgra",25);
-		PlayerPrefs.SetInt("EnergijaSobaDress",temp);
+		PlayerPrefs.SetInt("EnergijaSobaDress",40);
 		PlayerPrefs.SetInt("EnergijaKuhinja",45);
 		PlayerPrefs.SetInt("EnergijaKupatilo",65);
 		
@@ -1366,10 +1365,8 @@ public class glavniEkran : MonoBehaviour {
 		}	
 	}
 	private string RaycastFunct(Vector3 tach) {
-		Vector3 tempPom;
-		tempPom = tach;
 		RaycastHit hit;
-		Ray Paljba = HudCamera.ScreenPointToRay(tempPom + Vector3.forward * 4.71f);
+		Ray Paljba = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 		if(Physics.Raycast(Paljba,out hit,30)) {
 			return hit.transform.name;
 		}
