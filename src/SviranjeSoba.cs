@@ -54,9 +54,9 @@ public class SviranjeSoba : MonoBehaviour {
 	/// about 1.33.
 	/// </summary>
 	void PodesiScale(){
-		float niz = Screen.width;
+		float sir = Screen.width;
 		float vis = Screen.height;
-		float odnos = niz/vis;
+		float odnos = sir/vis;
 		float zeljeniOdnos = 0.5625f;
 		float scf = odnos/zeljeniOdnos;
 		HolderPiano.localScale = new Vector3(scf,scf,1); 
