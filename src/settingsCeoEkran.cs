@@ -76,7 +76,7 @@ public class settingsCeoEkran : MonoBehaviour {
         KontrolaMacke.AktivanSettingsEkran = true;
         int brojac=0;
         string pom = PlayerPrefs.GetString("jezik");
-        for(int i =0;i<19;i++)
+        for(int i =0;i<ImenaLok.Length;i++)
         {
             if (ImenaLok[i] == pom)
             {
@@ -121,12 +121,12 @@ public class settingsCeoEkran : MonoBehaviour {
     public void PromeniJezik()
     {
         BrojJezik++;
-        if (BrojJezik == 19)
+        if (BrojJezik == ImenaLok.Length)
         {
             BrojJezik = 0;
         }
 
-        for(int i = 0; i < 19; i++)
+        for(int i = 0; i < ImenaLok.Length; i++)
         {
             if (i == BrojJezik)
                 IkoniceJezici[i].SetActive(true);
