@@ -279,13 +279,11 @@ public class KontrolaMacke : MonoBehaviour {
                             
                             LogujAnimaciju("Animacija:TapPoStomaku");
                             int arg=UnityEngine.Random.Range(0, 2);
-                            int arg1,arg2;
+                            int arg1;
                             if(arg==1){
                                 arg1=21;
-                                arg2=26;
                             }else{
                                 arg1=22;
-                                arg2=25;
                             }
                             PustiAnimaciju(1);
                             
@@ -344,8 +342,6 @@ public class KontrolaMacke : MonoBehaviour {
             //Prati misa po x i y koordinati
             //se klipuje hrana da ne ode od maksimalne visine
 
-            //Odnos visine hrane i visine ustiju
-			float AbsolutLepinja = Mathf.Abs(Hrana1.transform.position.y - UstaTacka.transform.position.y);
             //Distanca hrane izmedu macke i usta
 			float Distanca = Vector2.Distance(new Vector2(Hrana1.transform.position.x,Hrana1.transform.position.y),new Vector2(UstaTacka.transform.position.x,UstaTacka.transform.position.y));
 			//Distanca je uvek duza
