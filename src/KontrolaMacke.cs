@@ -336,9 +336,8 @@ public class KontrolaMacke : MonoBehaviour {
 		{   
 
             Vector3 posz = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,5.3f));
-            float tmp = posz.x;
             float tmpy = Mathf.Clamp(posz.y,0.9f,10f);
-            Hrana1.transform.position = new Vector3(tmp,tmpy,Hrana1.transform.position.z);
+            Hrana1.transform.position = new Vector3(posz.x,tmpy,Hrana1.transform.position.z);
             //Prati misa po x i y koordinati
             //se klipuje hrana da ne ode od maksimalne visine
 
