@@ -278,17 +278,17 @@ public class KontrolaMacke : MonoBehaviour {
                         }else if(prazanRez=="StomakKol"&&!drziPristisnuto&&!DaliSpava){
                             
                             LogujAnimaciju("Animacija:TapPoStomaku");
-                            int arg=UnityEngine.Random.Range(0, 2);
-                            int arg1;
-                            if(arg==1){
-                                arg1=21;
+                            int nasumicno=UnityEngine.Random.Range(0, 2);
+                            int animBroj;
+                            if(nasumicno==1){
+                                animBroj=21;
                             }else{
-                                arg1=22;
+                                animBroj=22;
                             }
                             PustiAnimaciju(1);
                             
                             
-                            StartCoroutine(AnimacijaStomakZbogPreklapanja(arg1));
+                            StartCoroutine(AnimacijaStomakZbogPreklapanja(animBroj));
                             PoceoStomak=false;
 
                         
