@@ -485,37 +485,37 @@ public class KontrolaMacke : MonoBehaviour {
     void DodajNovuHranu()
     {
         if( !trakaSaHranom && !necevisedaJede){
-            int dalijeZatut = 100;
+            int brojSlota = 100;
             if (rez.Contains("PrviSlot"))
             {
-                dalijeZatut = 0;
+                brojSlota = 0;
             }
             else if (rez.Contains("DrugiSlot"))
             {
-                dalijeZatut = 1;
+                brojSlota = 1;
             }
             else if (rez.Contains("TreciSlot"))
             {
-                dalijeZatut = 2;
+                brojSlota = 2;
             }
-            HolderHranaSve.GetChild(dalijeZatut).GetComponent<kuhinjaHrana>().enabled = true;
+            HolderHranaSve.GetChild(brojSlota).GetComponent<kuhinjaHrana>().enabled = true;
         }
     }
     public void PojediHranu() {
-        int brojac = 0;
+        int ljutaHrana = 0;
         MozeSlushanje = true;
         PoceoHrana = false;
         //Sakrivanje hrane
         Hrana1.SetActive(false);
         if(Hrana1.name=="HranaTreciSlot777" || Hrana1.name == "HranaPrviSlot777" || Hrana1.name == "HranaDrugiSlot777")
         {
-            brojac = 1;
+            ljutaHrana = 1;
             StartCoroutine("PromeniBoju");
         }
 
         PodigoHranu = false;
         pojedenaHrana++;
-        if (kolikoDaJede == 0 && brojac==0)
+        if (kolikoDaJede == 0 && ljutaHrana==0)
         {
             necevisedaJede = true;
             PaliNovuHranu = false;
