@@ -278,24 +278,24 @@ public class Kupatilo : MonoBehaviour {
 								if(Sundjer.transform.position.y<1.1f)
 								{
 									
-									tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.45f,0f)), novaRot) as GameObject;
+									tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.45f,0f)), novaRot);
 								}
 								else
 								{
 									
-									tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.20f,0f)), novaRot) as GameObject;
+									tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.20f,0f)), novaRot);
 								}
 							}
 							else
 							{
 								
-								tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.20f,0f)), novaRot) as GameObject;
+								tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.20f,0f)), novaRot);
 							}
 						}
 						else
 						{
 							
-							tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.20f,0f)), novaRot) as GameObject;
+							tmppena = Instantiate(pena, new Vector3(Sundjer.transform.position.x, Sundjer.transform.position.y, (zpona)+UnityEngine.Random.Range(-0.20f,0f)), novaRot);
 						}
 						
 						
