@@ -153,7 +153,7 @@ public class Kupatilo : MonoBehaviour {
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			string rez1=RaycastFunct(Input.mousePosition);
+			RaycastFunct(Input.mousePosition);
 			if(poceoTus)
 			{
 				ZavrsiTus();
@@ -203,7 +203,6 @@ public class Kupatilo : MonoBehaviour {
 			Tus.transform.position = new Vector3(ponx,pony,Tus.transform.position.z);
 			if(ponx > -0.18f )
 			{
-				Quaternion newRot = Quaternion.Euler (0f, 22f, 337);
 				if(Tus.transform.position.x<(0.12f))
 				{
 					if(Tus.transform.position.x>(-0.48))
@@ -215,7 +214,6 @@ public class Kupatilo : MonoBehaviour {
 			}
 			else
 			{
-				Quaternion newRot = Quaternion.Euler (0f, 22f, 22);
 				if(Tus.transform.position.x<(0.12f))
 				{
 					if(Tus.transform.position.x>(-0.48))
@@ -321,7 +319,7 @@ public class Kupatilo : MonoBehaviour {
 						if(brojacPena%40==0)
 						{
 							ctrlZvuka.PustiZvuk(11);
-							var clonedObject1 = Instantiate (mehurici,new Vector3(tusPom.x,tusPom.y,-2f),Quaternion.identity);
+							Instantiate (mehurici,new Vector3(tusPom.x,tusPom.y,-2f),Quaternion.identity);
 						}
 						
 						
