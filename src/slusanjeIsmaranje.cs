@@ -49,7 +49,6 @@ public class slusanjeIsmaranje : MonoBehaviour {
 	
 		if (Prica){
 			int count = 0;
-			float diff = 0;
 			AudioListener.GetSpectrumData(samples,0, FFTWindow.BlackmanHarris);
 			
 			// Band i covers 2^(i+1) bins, each weighted by its index, and is divided by the
@@ -62,7 +61,6 @@ public class slusanjeIsmaranje : MonoBehaviour {
 					count++;
 				}
 				sum /=count;
-				diff = Mathf.Clamp(sum*10 - curValues[i], 0, 4); //0 - 4
 				curValues[i] = sum*10;
 			}
 			pom = 0f;
