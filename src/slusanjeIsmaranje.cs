@@ -54,7 +54,7 @@ public class slusanjeIsmaranje : MonoBehaviour {
 			// Band i covers 2^(i+1) bins, each weighted by its index, and is divided by the
 			// running total of bins read so far. For example, band 0 is bins 0–1 divided by 2, and
 			// band 1 is bins 2–5 divided by 6.
-			for(int i = 0; i<8; i++){
+			for(int i = 0; i<curValues.Length; i++){
 				float sum = 0;
 				for (int j = 0; j < (int) Mathf.Pow(2, i) * 2; j++) {
 					sum += samples[count] * (count+1);
