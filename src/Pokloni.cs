@@ -17,10 +17,10 @@ public class Pokloni : MonoBehaviour {
 	
 	void UkljuciDete()
 	{
-		int sa=Random.Range(0,transform.childCount);
+		int izabranoDete=Random.Range(0,transform.childCount);
 			for (int i = 0; i < transform.childCount; i++)
 			{
-			if (i==sa)
+			if (i==izabranoDete)
 			{
 			transform.GetChild(i).gameObject.SetActive(true);	
 			}
