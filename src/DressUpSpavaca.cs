@@ -329,7 +329,7 @@ public class DressUpSpavaca : MonoBehaviour {
 
 	public void ProveriDeo()
 	{
-		bool nuzmVideti=false;
+		bool daLiJeNew=false;
 		if(TrenutnoSelektovan==0)
 		{
 			if(BrojTrenutanZid==BrojIzabranZid)
@@ -344,7 +344,7 @@ public class DressUpSpavaca : MonoBehaviour {
 				if(ZidoviLeveli[BrojTrenutanZid]>1 && (!PlayerPrefs.HasKey("Zidovi"+BrojTrenutanZid.ToString())))
 				{
 					PlayerPrefs.SetString("Zidovi"+BrojTrenutanZid.ToString(), "aaa");
-					nuzmVideti=true;
+					daLiJeNew=true;
 				}
 			}
 			else
@@ -368,7 +368,7 @@ public class DressUpSpavaca : MonoBehaviour {
 				if(PosteljineLeveli[BrojTrenutnaPosteljina]>1 && (!PlayerPrefs.HasKey("Posteljine"+BrojTrenutnaPosteljina.ToString())))
 				{
 					PlayerPrefs.SetString("Posteljine"+BrojTrenutnaPosteljina.ToString(), "aaa");
-					nuzmVideti=true;
+					daLiJeNew=true;
 				}
 			}
 			else
@@ -379,7 +379,7 @@ public class DressUpSpavaca : MonoBehaviour {
 			}
 		}	
 		
-		if(nuzmVideti)
+		if(daLiJeNew)
 		{
 			NewStuff.SetActive(true);
 		}
