@@ -165,8 +165,8 @@ public class DressUpSpavaca : MonoBehaviour {
 				}
 				else if(rez1=="CloseDuggme")
 				{
-					int temPom=0;
-					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",temPom);
+					int zvuk=0;
+					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",zvuk);
 
 					DugmiciGlavni.SetActive(true);
 					GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
@@ -232,8 +232,8 @@ public class DressUpSpavaca : MonoBehaviour {
 	
 	public void IzaberiDeo()
 	{
-		int temPom=0;
-		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",temPom);
+		int zvuk=0;
+		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",zvuk);
 		
 		
 		
