@@ -164,7 +164,7 @@ public class dressUp : MonoBehaviour {
 	
 	bool zadnjePromenioSkin = true;
 	public void ProveriDeo(){
-		bool jel = false;
+		bool daLiJeNew = false;
 
 		if(TrenutnoSelektovan == 0){
 			
@@ -181,7 +181,7 @@ public class dressUp : MonoBehaviour {
 				// ako je level iznad 1 a nije otkljucano u odeljku jos onda da pokazuje new
 				if(NaocareLeveli[BrojTrenutneNaocare] > 1 && !PlayerPrefs.HasKey( "Naocare"+BrojTrenutneNaocare.ToString()) ){
 					PlayerPrefs.SetString("Naocare"+BrojTrenutneNaocare.ToString(),"aaa");
-					jel = true;
+					daLiJeNew = true;
 				}
 			}else{
 				PodesiTextLevel(NaocareLeveli[BrojTrenutneNaocare]);
@@ -207,7 +207,7 @@ public class dressUp : MonoBehaviour {
 				// ako je level iznad 1 a nije otkljucano u odeljku jos onda da pokazuje new
 				if(SkinoviLeveli[BrojTrenutanSkin] > 1 && !PlayerPrefs.HasKey( "Skinovi"+BrojTrenutanSkin.ToString()) ){
 					PlayerPrefs.SetString("Skinovi"+BrojTrenutanSkin.ToString(),"aaa");
-					jel = true;
+					daLiJeNew = true;
 				}
 			}else{
 				PodesiTextLevel(SkinoviLeveli[BrojTrenutanSkin]);
@@ -226,7 +226,7 @@ public class dressUp : MonoBehaviour {
 				// ako je level iznad 1 a nije otkljucano u odeljku jos onda da pokazuje new
 				if(OdelaLeveli[BrojTrenutnoOdelo] > 1 && !PlayerPrefs.HasKey( "Odela"+BrojTrenutnoOdelo.ToString()) ){
 					PlayerPrefs.SetString("Odela"+BrojTrenutnoOdelo.ToString(),"aaa");
-					jel = true;
+					daLiJeNew = true;
 				}
 			}else{
 				PodesiTextLevel(OdelaLeveli[BrojTrenutnoOdelo]);
@@ -236,7 +236,7 @@ public class dressUp : MonoBehaviour {
 			
 		}
 		
-		if(jel){
+		if(daLiJeNew){
 			NewStuff.SetActive(true);
 		}else{
 			NewStuff.SetActive(false);
