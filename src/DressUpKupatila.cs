@@ -321,8 +321,8 @@ public class DressUpKupatila : MonoBehaviour
 
 	public void IzaberiDeo()
 		{
-		int ButtonSound = 0;
-		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",ButtonSound);
+		int btnSound = 0;
+		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",btnSound);
 
 		if(TrenutnoSelektovan == 0)
 			{
