@@ -506,7 +506,7 @@ public class DressUpKupatila : MonoBehaviour
 
 	public void ProveriDeo()
 		{
-		bool ImaLiProd = false;
+		bool daLiJeNew = false;
 		if(TrenutnoSelektovan == 0)
 			{
 			if(BrojTrenutanZid == BrojIzabranZid)
@@ -525,7 +525,7 @@ public class DressUpKupatila : MonoBehaviour
 					if(!PlayerPrefs.HasKey("Zidovi" + BrojTrenutanZid.ToString()))
 						{
 						PlayerPrefs.SetString("Zidovi" + BrojTrenutanZid.ToString(), "aaa");
-						ImaLiProd = true;
+						daLiJeNew = true;
 						}
 					}
 				}
@@ -554,7 +554,7 @@ public class DressUpKupatila : MonoBehaviour
 					if(!PlayerPrefs.HasKey("PodoviKupatilo" + BrojTrenutanPod.ToString()))
 						{
 						PlayerPrefs.SetString("PodoviKupatilo" + BrojTrenutanPod.ToString(), "aaa");
-						ImaLiProd = true;
+						daLiJeNew = true;
 						}
 					}
 				}
@@ -582,7 +582,7 @@ public class DressUpKupatila : MonoBehaviour
 					if(!PlayerPrefs.HasKey("VrataKupatilo" + BrojTrenutnaVrata.ToString()))
 						{
 						PlayerPrefs.SetString("VrataKupatilo" + BrojTrenutnaVrata.ToString(), "aaa");
-						ImaLiProd = true;
+						daLiJeNew = true;
 						}
 					}
 				}
@@ -610,7 +610,7 @@ public class DressUpKupatila : MonoBehaviour
 					if(!PlayerPrefs.HasKey("TepihKupatilo" + BrojTrenutanTepih.ToString()))
 						{
 						PlayerPrefs.SetString("TepihKupatilo" + BrojTrenutanTepih.ToString(), "aaa");
-						ImaLiProd = true;
+						daLiJeNew = true;
 						}
 					}
 				}
@@ -622,7 +622,7 @@ public class DressUpKupatila : MonoBehaviour
 				}
 		}
 
-		if(ImaLiProd)
+		if(daLiJeNew)
 			{
 			NewStuff.SetActive(true);
 			}
