@@ -9,12 +9,12 @@ public class DressUpPocetak : MonoBehaviour
 	int[] TilingYZid;
 	public Material ZidMat;
 
-	int tempZid;
+	int izabranZid;
 
 	int[] TilingXPod;
 	int[] TilingYPod;
 	public Material PodMat;
-	int tempPod;
+	int izabranPod;
 
 	void Awake () 
 		{
@@ -43,11 +43,11 @@ public class DressUpPocetak : MonoBehaviour
 			TilingYPod[i] = Soba1Dress.TilingYPod[i];
 			}
 
-		tempZid = PlayerPrefs.GetInt("SelektovanZid",0);
-		tempPod = PlayerPrefs.GetInt("SelektovanPod",0);
+		izabranZid = PlayerPrefs.GetInt("SelektovanZid",0);
+		izabranPod = PlayerPrefs.GetInt("SelektovanPod",0);
 
-		PrebaciSlikuZid(tempZid);
-		PrebaciSlikuPod(tempPod);
+		PrebaciSlikuZid(izabranZid);
+		PrebaciSlikuPod(izabranPod);
 		}
 	
 	void PrebaciSlikuZid(int broj)
