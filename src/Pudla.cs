@@ -42,7 +42,7 @@ public class Pudla : MonoBehaviour {
 	/// <summary>
 	/// Sideways step for the current physics step, derived from tilt.
 	/// </summary>
-	private float pommm;
+	private float Pomeraj;
 	private string rez;
 	/// <summary>
 	/// Stays true unless the KrajIgre trigger ends the run; it picks which death counter
@@ -976,17 +976,17 @@ public class Pudla : MonoBehaviour {
 			
 			
 			
-			pommm = Mathf.Clamp((dir.z/6),-0.8f,0.8f);
+			Pomeraj = Mathf.Clamp((dir.z/6),-0.8f,0.8f);
 			
 			
 			// A smoothed copy, moving 20% toward the step each time, is used only for facing; the
 			// ±0.005 dead zone avoids flipping on tiny tilts.
-			Direction = Mathf.Lerp(Direction,pommm,0.2f);
+			Direction = Mathf.Lerp(Direction,Pomeraj,0.2f);
 			
 			
 			
 			// Moves the transform directly, so sideways motion bypasses the rigidbody velocity.
-			transform.Translate(pommm,0f,0f);
+			transform.Translate(Pomeraj,0f,0f);
 			
 			
 			
