@@ -1070,7 +1070,6 @@ public class Pudla : MonoBehaviour {
 	
 	public void PoginuoSiSkroz()
 	{
-		int UkupnoKoski = SveKoske.BrojKoske;
 		// Freezes the body: kinematic, collider off, no gravity.
 		GetComponent<Rigidbody2D>().isKinematic = true;
 		
