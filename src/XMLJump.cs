@@ -41,7 +41,6 @@ public class XMLJump : MonoBehaviour {
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml (aset.ToString ());
 		
-		var brojac = xml.FirstChild.ChildNodes.Count;
 		XmlNode node = xml.FirstChild;
 
 		// Node positions are fixed, so entries must stay in this order in every language file.
