@@ -88,12 +88,12 @@ public class PauzaJump : MonoBehaviour {
 	}
 	
 	string RaycastFunct(Vector3 tach){
-		Ray ray2;
-		ray2 = Camera.main.ScreenPointToRay(tach + Vector3.forward*4.71f);
+		Ray ray;
+		ray = Camera.main.ScreenPointToRay(tach + Vector3.forward*4.71f);
 		RaycastHit hit;
 		
 		
-		if (Physics.Raycast(ray2, out hit, 30f)) {
+		if (Physics.Raycast(ray, out hit, 30f)) {
 			
 			
 			return hit.transform.name;
