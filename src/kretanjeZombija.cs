@@ -289,30 +289,30 @@ public class kretanjeZombija : MonoBehaviour
 		{
 			if (arg.Contains("ZombiObican"))
 			{
-				GameObject fleka=(GameObject)Object.Instantiate(fleka1);
+				GameObject fleka=Object.Instantiate(fleka1);
 				fleka.transform.position=new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			}
 			else if (arg.Contains("ZombiCikCak"))
 			{
 				
-				GameObject fleka=(GameObject)Object.Instantiate(fleka2);
+				GameObject fleka=Object.Instantiate(fleka2);
 				fleka.transform.position=new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			}
 			else if (arg.Contains("ZombiPropus")&&flekaPropusti==true)
 			{
 				flekaPropusti=false;
-				GameObject fleka=(GameObject)Object.Instantiate(fleka3);
+				GameObject fleka=Object.Instantiate(fleka3);
 				fleka.transform.position=new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			}
 			
 			else if (arg.Contains("ZombiUbrzav"))
 			{
-				GameObject fleka=(GameObject)Object.Instantiate(fleka4);
+				GameObject fleka=Object.Instantiate(fleka4);
 				fleka.transform.position=new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			}
 			else if (arg.Contains("ZombiDuploJ")&&flekaDuploJaci==true)
 			{
-				GameObject fleka=(GameObject)Object.Instantiate(fleka5);
+				GameObject fleka=Object.Instantiate(fleka5);
 				fleka.transform.position=new Vector3(transform.position.x,transform.position.y,transform.position.z);
 			}
 					
