@@ -347,7 +347,7 @@ public class Galavana : MonoBehaviour {
 
 				vreme = (int) Time.timeSinceLevelLoad;
 
-				n = (int)(10000 / (vreme * vreme));
+				n = 10000 / (vreme * vreme);
 
 				switch(indekslinija)
 				{
