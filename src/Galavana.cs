@@ -201,7 +201,7 @@ public class Galavana : MonoBehaviour {
 							Kliknuto = true;
 					
 					DugmeOK.SetActive(false);
-					DugmeOK.transform.localPosition = new Vector3(-3.06f,-1.3f + 1.98f*(indekslinija+1),0.0f);
+					DugmeOK.transform.localPosition = new Vector3(-3.06f,-1.3f + razlikavelikay*(indekslinija+1),0.0f);
 					
 					KrajLinije();	
 					GameObject.Find ("ZvuciMaster").SendMessage ("PustiZvuk", 3);
