@@ -37,9 +37,9 @@ public class IksOksXML : MonoBehaviour {
 
         }
 
-        string pom = PlayerPrefs.GetString("jezik");
+        string jezik = PlayerPrefs.GetString("jezik");
 
-        aset = (TextAsset)Resources.Load("Lokalizacija/" + pom);
+        aset = (TextAsset)Resources.Load("Lokalizacija/" + jezik);
 
 
 
