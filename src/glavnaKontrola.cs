@@ -150,19 +150,19 @@ public class glavnaKontrola : MonoBehaviour {
           
         krajEkran.SetActive(true);
         aktivanKrajEkran = true;               
-        int Score2 = PlayerPrefs.GetInt("Score");
-        vrednostScoreTXT.text = Score2.ToString();
+        int najveciSkor = PlayerPrefs.GetInt("Score");
+        vrednostScoreTXT.text = najveciSkor.ToString();
         trenutnavrednostScoreTXT.text = brojaUbistva.ToString();
         pustiZvuk.PustiZvuk(4);
         // Za MiniIgre x
         // 1. Posaljite Skor komikaciji
         if (GameObject.Find("Komunikacija") != null)
         {
-            GameObject.Find("Komunikacija").SendMessage("ScoreZaSmash", Score2);
+            GameObject.Find("Komunikacija").SendMessage("ScoreZaSmash", najveciSkor);
         }      
 
           //2. Pustite neku Debug.Log
-        Debug.Log("Trenutni Skor je: "+brojaUbistva+ " Najveci Skor je: "+Score2);
+        Debug.Log("Trenutni Skor je: "+brojaUbistva+ " Najveci Skor je: "+najveciSkor);
        // 3.  PustiteReklamu
         Debug.Log("Kraj Igre moze Reklame");
         KrajIgrice.BrojSmrti++;
