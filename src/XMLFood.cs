@@ -35,8 +35,6 @@ public class XMLFood : MonoBehaviour {
 		doc.XmlResolver = null;
 		doc.LoadXml(aset.ToString());
 		
-		int numXML = doc.FirstChild.ChildNodes.Count;
-		
 		System.Xml.XmlNode ime = doc.FirstChild;
 		Tekstovi[0].text = ime.ChildNodes[39].InnerText;
 		Tekstovi[1].text = ime.ChildNodes[35].InnerText;

@@ -44,7 +44,6 @@ public class XMLMini : MonoBehaviour
 		aset = (TextAsset)Resources.Load("MiniGames/" +tip); 
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		int ChildCount = doc.FirstChild.ChildNodes.Count; 
 		
 		XmlNode parent = doc.FirstChild;
 		

@@ -39,7 +39,6 @@ public class XMLSpikes : MonoBehaviour {
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml (aset.ToString ());
 		
-		var brojac = xml.FirstChild.ChildNodes.Count;
 		XmlNode node = xml.FirstChild;
 
 		// Node order in the interface file decides each label; index 81 must exist, so the file

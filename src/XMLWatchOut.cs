@@ -31,7 +31,6 @@ public class XMLWatchOut : MonoBehaviour
 				XmlDocument document = new XmlDocument ();
 				document.XmlResolver = null;
 				document.LoadXml (aset.ToString());
-				int Broj = document.FirstChild.ChildNodes.Count;
 				XmlNode fileNodes = document.FirstChild;
 				
 				
