@@ -39,7 +39,6 @@ public class KontrolaRibe : MonoBehaviour
 		void Awake ()
 		{
 		
-				int kolko = 0;
 
 
 
@@ -247,7 +246,6 @@ public class KontrolaRibe : MonoBehaviour
 		{
 				yield return new WaitForSeconds (1.5f);
 				GetComponent<CapsuleCollider> ().enabled = false;
-				int sta = 1;
 		
 		}
 
