@@ -98,7 +98,7 @@ public class KontrolaRibe : MonoBehaviour
 
 		void Trag ()
 		{
-				GameObject mehur = Instantiate (kojiMehuric, rep.transform.position, Quaternion.identity) as GameObject;
+				GameObject mehur = Instantiate (kojiMehuric, rep.transform.position, Quaternion.identity);
 				mehur.transform.localScale = 0.6f * mehur.transform.localScale;
 				mehur.GetComponent<Rigidbody> ().AddForce (Vector3.forward * 3);
 
@@ -110,7 +110,7 @@ public class KontrolaRibe : MonoBehaviour
 
 				yield return new WaitForSeconds (0.1f);
 
-				GameObject mehur1 = Instantiate (kojiMehuric, rep.transform.position, Quaternion.identity) as GameObject;
+				GameObject mehur1 = Instantiate (kojiMehuric, rep.transform.position, Quaternion.identity);
 				mehur1.transform.localScale = 0.9f * mehur1.transform.localScale;
 				mehur1.GetComponent<Rigidbody> ().AddForce (Vector3.forward * 3);
 				StartCoroutine (treci ());
@@ -120,7 +120,7 @@ public class KontrolaRibe : MonoBehaviour
 		{
 				yield return new WaitForSeconds (0.1f);
 
-				GameObject mehur2 = Instantiate (kojiMehuric, rep.transform.position, Quaternion.identity) as GameObject;
+				GameObject mehur2 = Instantiate (kojiMehuric, rep.transform.position, Quaternion.identity);
 				mehur2.transform.localScale = 1.2f * mehur2.transform.localScale;
 				mehur2.GetComponent<Rigidbody> ().AddForce (Vector3.forward * 3);
 		}
@@ -177,7 +177,7 @@ public class KontrolaRibe : MonoBehaviour
 						float pomYDole = 2.5f;
 						float xposPomoc = Random.Range (pomXLevo, pomXDesno);
 						float yposPomoc = Random.Range (-pomYDole, pomYGore);
-						GameObject pom = Instantiate (pomoc, new Vector3 (xposPomoc, yposPomoc, 0), Quaternion.identity) as GameObject;
+						GameObject pom = Instantiate (pomoc, new Vector3 (xposPomoc, yposPomoc, 0), Quaternion.identity);
 						zadnjaPozNovcica = pom.transform.position;
 				}
 		}
@@ -198,7 +198,7 @@ public class KontrolaRibe : MonoBehaviour
 						float pomYDole = 2.5f;
 						float xposPomoc = Random.Range (pomXLevo, pomXDesno);
 						float yposPomoc = Random.Range (-pomYDole, pomYGore);
-						GameObject pom = Instantiate (pomoc, new Vector3 (xposPomoc, yposPomoc, 0), Quaternion.identity) as GameObject;
+						GameObject pom = Instantiate (pomoc, new Vector3 (xposPomoc, yposPomoc, 0), Quaternion.identity);
 						zadnjaPozNovcica = pom.transform.position;
 				}
 		}
