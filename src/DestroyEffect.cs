@@ -6,10 +6,10 @@ public class DestroyEffect : MonoBehaviour
 
 		void Start ()
 		{
-				StartCoroutine (loadlevel (0.25f));
+				StartCoroutine (unistiPosle (0.25f));
 		}
 
-		IEnumerator loadlevel (float waitTime)
+		IEnumerator unistiPosle (float waitTime)
 		{
 				yield return new WaitForSeconds (waitTime);
 				
