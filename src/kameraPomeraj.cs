@@ -5,11 +5,11 @@ public class kameraPomeraj : MonoBehaviour
 	public Transform igrac;
 	
 	
-	private Transform pom;
+	private Transform kamera;
 	
 	void Start()
 	{
-		pom=transform;
+		kamera=transform;
 	}
 	
 	void FixedUpdate()
@@ -19,6 +19,6 @@ public class kameraPomeraj : MonoBehaviour
 	
 		
 		
-		pom.position=Vector3.Lerp(transform.position,new Vector3(igrac.position.x+1.5f,transform.position.y,transform.position.z),0.2f);
+		kamera.position=Vector3.Lerp(transform.position,new Vector3(igrac.position.x+1.5f,transform.position.y,transform.position.z),0.2f);
 	}
 }
