@@ -35,12 +35,12 @@ public class XMLFood : MonoBehaviour {
 		doc.XmlResolver = null;
 		doc.LoadXml(aset.ToString());
 		
-		System.Xml.XmlNode ime = doc.FirstChild;
-		Tekstovi[0].text = ime.ChildNodes[39].InnerText;
-		Tekstovi[1].text = ime.ChildNodes[35].InnerText;
-		Tekstovi[2].text = ime.ChildNodes[36].InnerText;
-		Tekstovi[3].text = ime.ChildNodes[37].InnerText;
-		Tekstovi[4].text = ime.ChildNodes[54].InnerText;
+		System.Xml.XmlNode koren = doc.FirstChild;
+		Tekstovi[0].text = koren.ChildNodes[39].InnerText;
+		Tekstovi[1].text = koren.ChildNodes[35].InnerText;
+		Tekstovi[2].text = koren.ChildNodes[36].InnerText;
+		Tekstovi[3].text = koren.ChildNodes[37].InnerText;
+		Tekstovi[4].text = koren.ChildNodes[54].InnerText;
 
 		if (PlayerPrefs.GetString("jezik") == "Arapski") {
 			SrediArapski();
