@@ -45,7 +45,6 @@ public class IksOksXML : MonoBehaviour {
 
         XmlDocument Teksrovi = new XmlDocument();
         Teksrovi.LoadXml(aset.ToString());
-        int brojChildova = Teksrovi.FirstChild.ChildNodes.Count;
         XmlNode root = Teksrovi.FirstChild;
 
 

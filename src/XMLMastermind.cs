@@ -44,7 +44,6 @@ public class XMLMastermind : MonoBehaviour {
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml (aset.ToString ());
 		
-		var brojac = xml.FirstChild.ChildNodes.Count;
 		XmlNode node = xml.FirstChild;
 
 		// Some labels share a node, such as 0 to 2 all reading node 77; the indexes used skip 80,

@@ -41,7 +41,6 @@ public class XMLMastermind2 : MonoBehaviour {
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml (aset.ToString ());
 		
-		var brojac = xml.FirstChild.ChildNodes.Count;
 		XmlNode node = xml.FirstChild;
 
 		Tekstovi [0].text = node.ChildNodes [35].InnerText; //next
