@@ -279,7 +279,6 @@ public class glavnaKontrola : MonoBehaviour {
         if ((Input.GetMouseButtonDown(0)))
         {
             rez = RaycastFunct(Input.mousePosition);
-            Vector3 pozicijaMisa = Camera.main.ScreenToWorldPoint(Input.mousePosition);           
         }
         else if (Input.GetMouseButtonUp(0) && rez != string.Empty)
         {
