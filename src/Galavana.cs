@@ -105,7 +105,7 @@ public class Galavana : MonoBehaviour {
 				}
 		
 		for (int a = 0; a<4; a++){
-			LopticaKomb = Instantiate(prefabovi[kombinacija[a]],new Vector3(-0.526f + a*1.588f,9.808f,0.0f),Quaternion.identity) as GameObject;
+			LopticaKomb = Instantiate(prefabovi[kombinacija[a]],new Vector3(-0.526f + a*1.588f,9.808f,0.0f),Quaternion.identity);
 			LopticaKomb.transform.parent = TatkoZaKombinaciju.transform;
 		}
 		
@@ -386,26 +386,26 @@ public class Galavana : MonoBehaviour {
 			int p =0;
 			for (p = 0; p < iznakipoz; p++){
 				if (p == 0){
-					tackica = Instantiate(CrnaTackaPrefab, new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay, 0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate(CrnaTackaPrefab, new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay, 0.0f),Quaternion.identity);
 				} else if (p == 1){
-					tackica = Instantiate(CrnaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate(CrnaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				}else if (p == 2){
-					tackica = Instantiate(CrnaTackaPrefab,new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate(CrnaTackaPrefab,new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				} else if (p==3){
-					tackica = Instantiate (CrnaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate (CrnaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				}	 
 				tackica.transform.parent = ParentZaTackice.transform;
 			}
 			
 			for (p = iznakipoz; p < samoznak+iznakipoz; p++){
 				if (p == 0){
-					tackica = Instantiate(BelaTackaPrefab,new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate(BelaTackaPrefab,new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				} else if (p == 1){
-					tackica = Instantiate(BelaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate(BelaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				}else if (p == 2){
-					tackica = Instantiate(BelaTackaPrefab,new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate(BelaTackaPrefab,new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				} else if (p==3){
-					tackica = Instantiate (BelaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity) as GameObject;
+					tackica = Instantiate (BelaTackaPrefab,new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0.0f),Quaternion.identity);
 				}	 
 				tackica.transform.parent = ParentZaTackice.transform;
 			}
