@@ -33,8 +33,8 @@ public class ObjashnjenjeEkran : MonoBehaviour {
 				if(rez1=="OKDdduggme")
 				{
 					Debug.Log("kliknuo ok");
-					int temPom=0;
-					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",temPom);
+					int zvuk=0;
+					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",zvuk);
 					GameObject.Find("KontrolaEkrana").SendMessage("UpaliEkran",5);
 				}
 

@@ -47,9 +47,9 @@ public class buyEkran : MonoBehaviour {
 			
 			if(rez==rez1)
 			{
-				int temPom=0;
+				int zvuk=0;
 
-				GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",temPom);
+				GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",zvuk);
 				StartCoroutine(PustiSaKasnjenjem(rez1));
 				
 			}
