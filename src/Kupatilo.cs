@@ -153,7 +153,6 @@ public class Kupatilo : MonoBehaviour {
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			RaycastFunct(Input.mousePosition);
 			if(poceoTus)
 			{
 				ZavrsiTus();
